@@ -8,7 +8,7 @@ namespace GMB编辑工具
 {
 	public partial class Form1 : Form
 	{
-		public class METEORDES
+		public partial class METEORDES
 		{
 			public bool WriteDES(string pathF)
 			{

@@ -72,7 +72,7 @@ namespace GMB编辑工具
                 return;
             }
             // RealModNum is refreshed only after a successful run.
-            this.RealModNum = this.ModelCheckedList.Items.Count;
+            RealModNum = this.ModelCheckedList.Items.Count;
             this.TextBoxRead3.Text = "\r\n自动设置数据完成!";
         }
 
@@ -334,7 +334,7 @@ namespace GMB编辑工具
                {
                    int om = mat_libList[i].modIndex;
                    // Entries whose modIndex lies outside the loaded objects are skipped.
-                   if (om >= 0 && om < this.SceneObjectsCount)
+                   if (om >= 0 && om < SceneObjectsCount)
                    {
                        int st = SceneObjectsArr[om].TexIndex;
                        int type = mat_libList[i].ShaderType;
@@ -794,7 +794,7 @@ namespace GMB编辑工具
             this.comboBoxShader.SelectedIndex = 1;
             this.comboBox_CMD.SelectedIndex = 0;
             this.TextBoxRead3.Text = "";
-            this.TextBoxRead3.Text = this.ReaderTaldefen;
+            this.TextBoxRead3.Text = this.ReaderMestr;
 
             // This is called with null arguments to give the button its starting look, so that
             // handler must not use sender or e.
@@ -818,10 +818,10 @@ namespace GMB编辑工具
             switch (type)
             {
                 case 100:   //normal
-                    this.ShadersArr[j].TextureArg1 = "NORMAL";
+                    ShadersArr[j].TextureArg1 = "NORMAL";
                     break;
                 case 101:  //ColorKey
-                    this.ShadersArr[j].TextureArg1 = "COLORKEY";
+                    ShadersArr[j].TextureArg1 = "COLORKEY";
                     break;
             }
 
@@ -876,13 +876,13 @@ namespace GMB编辑工具
             ShadersArrNew = new ShaderInfo[TexturesCountNew + 1];
             for (ii = 0; ii < ShaderCountNew; ii++)//减少贴图源
             {
-                this.ShadersArrNew[ii].TextureArg0 = ii;
-                this.ShadersArrNew[ii].TextureArg1 = "NORMAL";
-                this.ShadersArrNew[ii].TwoSideArg0 = 1;
-                this.ShadersArrNew[ii].BlendArg0 = "DISABLE";
-                this.ShadersArrNew[ii].BlendArg1 = "1";
-                this.ShadersArrNew[ii].BlendArg2 = "0";
-                this.ShadersArrNew[ii].OpaqueArg0 = 1.0F;
+                ShadersArrNew[ii].TextureArg0 = ii;
+                ShadersArrNew[ii].TextureArg1 = "NORMAL";
+                ShadersArrNew[ii].TwoSideArg0 = 1;
+                ShadersArrNew[ii].BlendArg0 = "DISABLE";
+                ShadersArrNew[ii].BlendArg1 = "1";
+                ShadersArrNew[ii].BlendArg2 = "0";
+                ShadersArrNew[ii].OpaqueArg0 = 1.0F;
 
             }
 
@@ -907,14 +907,14 @@ namespace GMB编辑工具
             }
 
             //面对马盖新编号
-            for (int ss = 0; ss < this.SceneObjectsCount; ss++)
+            for (int ss = 0; ss < SceneObjectsCount; ss++)
             {
-                for (int tt = 0; tt < this.SceneObjectsArr[ss].FacesNum; tt++)
+                for (int tt = 0; tt < SceneObjectsArr[ss].FacesNum; tt++)
                 {
-                    int index_tex = this.SceneObjectsArr[ss].FacesArr[tt].shaderIndex;
+                    int index_tex = SceneObjectsArr[ss].FacesArr[tt].shaderIndex;
                     if (index_tex < 0)
                     {
-                        this.SceneObjectsArr[ss].FacesArr[tt].shaderIndex = -1;
+                        SceneObjectsArr[ss].FacesArr[tt].shaderIndex = -1;
                         continue;
                     }
 
@@ -923,11 +923,11 @@ namespace GMB编辑工具
                     // is outside dataNum stay as they are.
                     if(index_tex>=0&&index_tex<dataNum.Length)
                     {
-                        if (this.dataNum[index_tex].oldnum != this.dataNum[index_tex].newnum)//是否需要设置
+                        if (dataNum[index_tex].oldnum != dataNum[index_tex].newnum)//是否需要设置
                         {
-                            this.SceneObjectsArr[ss].FacesArr[tt].shaderIndex = this.dataNum[index_tex].newnum;
-                            this.SceneObjectsArr[ss].TexIndex = this.SceneObjectsArr[ss].FacesArr[tt].shaderIndex;
-                            this.DesSceneObjectsArr[ss].IndexTex = this.SceneObjectsArr[ss].FacesArr[tt].shaderIndex;
+                            SceneObjectsArr[ss].FacesArr[tt].shaderIndex = dataNum[index_tex].newnum;
+                            SceneObjectsArr[ss].TexIndex = SceneObjectsArr[ss].FacesArr[tt].shaderIndex;
+                            DesSceneObjectsArr[ss].IndexTex = SceneObjectsArr[ss].FacesArr[tt].shaderIndex;
                         }
                     }
 
@@ -936,38 +936,38 @@ namespace GMB编辑工具
             // Every old entry is reset, so per-shader settings made before this call are lost.
             // Each remaining slot ii then points at texture ii with default blend, two-side and
             // opacity values.
-            Array.Clear(ShadersArr, 0, this.ShadersArr.Length);
+            Array.Clear(ShadersArr, 0, ShadersArr.Length);
             ShaderCount = TexturesCountNew;
             for (ii = 0; ii < ShaderCount; ii++)//设置默认值
             {
                 //可能出现的错误
-                if (ii >=this.ShaderCount
-                    ||ii>=this.ShadersArr.Length
-                    ||ii>=this.ShadersArrNew.Length)
+                if (ii >=ShaderCount
+                    ||ii>=ShadersArr.Length
+                    ||ii>=ShadersArrNew.Length)
                 {
                     break;
                 }
 
-                this.ShadersArr[ii].TextureArg0 = this.ShadersArrNew[ii].TextureArg0;
-                this.ShadersArr[ii].TextureArg1 = "NORMAL";
-                this.ShadersArr[ii].TwoSideArg0 = 1;
-                this.ShadersArr[ii].BlendArg0 = "DISABLE";
-                this.ShadersArr[ii].BlendArg1 = "1";
-                this.ShadersArr[ii].BlendArg2 = "0";
-                this.ShadersArr[ii].OpaqueArg0 = 1.0F;
+                ShadersArr[ii].TextureArg0 = ShadersArrNew[ii].TextureArg0;
+                ShadersArr[ii].TextureArg1 = "NORMAL";
+                ShadersArr[ii].TwoSideArg0 = 1;
+                ShadersArr[ii].BlendArg0 = "DISABLE";
+                ShadersArr[ii].BlendArg1 = "1";
+                ShadersArr[ii].BlendArg2 = "0";
+                ShadersArr[ii].OpaqueArg0 = 1.0F;
 
             }
 
             // TexturesNames is rebuilt from the deduplicated list, so indexes taken into it before
             // this call no longer line up.
-            this.TexturesNames.Clear();
-            this.TexturesCount = TexturesCountNew;
-            this.ShaderCount = this.TexturesCount;
+            TexturesNames.Clear();
+            TexturesCount = TexturesCountNew;
+            ShaderCount = TexturesCount;
 
             for (ii = 0; ii < TexturesCountNew; ii++)
             {
                 str = TexturesNamesNew[ii];
-                this.TexturesNames.Add(str);
+                TexturesNames.Add(str);
             }
 
             return true;
@@ -1044,7 +1044,7 @@ namespace GMB编辑工具
                 this.TextBoxRead3.Text = "\r\n\r\n\r\n配置数据成功读取!";
       
             }
-            this.RealModNum = this.ModelCheckedList.Items.Count;
+            RealModNum = this.ModelCheckedList.Items.Count;
         }
 
         private void trackBarOpaque_Scroll(object sender, EventArgs e)
@@ -1091,7 +1091,7 @@ namespace GMB编辑工具
         public int GetTexIndex(string str)
         {
             int index = -1;
-            for (int k = 0; k < this.TexturesCount; k++)
+            for (int k = 0; k < TexturesCount; k++)
             {
                 // The comparison is case-insensitive and the first match wins. The method returns
                 // -1 when no texture has that name.
@@ -1119,9 +1119,9 @@ namespace GMB编辑工具
                 return false;
             }
 
-            this.DesSceneObjectsArr[ObjectIndex].TexSwitch = 1.0F;
-            this.DesSceneObjectsArr[ObjectIndex].TexX = TextureX;
-            this.DesSceneObjectsArr[ObjectIndex].TexY = TextureY;
+            DesSceneObjectsArr[ObjectIndex].TexSwitch = 1.0F;
+            DesSceneObjectsArr[ObjectIndex].TexX = TextureX;
+            DesSceneObjectsArr[ObjectIndex].TexY = TextureY;
 
             return true;
         }
@@ -1130,7 +1130,7 @@ namespace GMB编辑工具
         /*功能：鼠标右键显示模块贴图流动配置窗口*/
         private void checkedlistBoxTextures_MouseDown(object sender, MouseEventArgs e)
         {
-            this.ModList.Clear();
+            ModList.Clear();
             // The selected index of checkedlistBoxShader, not of the clicked list, gates this
             // handler. With nothing selected there, even a right click does nothing.
             int Tnum = this.checkedlistBoxShader.SelectedIndex;
@@ -1170,19 +1170,19 @@ namespace GMB编辑工具
 
                    
 
-                    for (int k = 0; k < this.SceneObjectsCount; k++)
+                    for (int k = 0; k < SceneObjectsCount; k++)
                     {
-                        if (this.SceneObjectsArr[k].FacesNum < 1) { continue; }
+                        if (SceneObjectsArr[k].FacesNum < 1) { continue; }
                         // An object belongs to a texture through its first face's shaderIndex.
                         // Objects with no faces are skipped.
-                        int shader_index = this.SceneObjectsArr[k].FacesArr[0].shaderIndex;
+                        int shader_index = SceneObjectsArr[k].FacesArr[0].shaderIndex;
                         if (shader_index >= 0 && shader_index < SceneObjectsCount)
                         {
                             if (whichone == shader_index)
                             {
                                 // Each line reads "index->name◆vertex count◆face count".
-                                ModInfoList.Add(k.ToString() + "->"+this.SceneObjectsArr[k].name+"◆"+ this.SceneObjectsArr[k].VerticesNum.ToString()+"◆"+this.SceneObjectsArr[k].FacesNum.ToString());
-                                this.ModList.Add(k);
+                                ModInfoList.Add(k.ToString() + "->"+SceneObjectsArr[k].name+"◆"+ SceneObjectsArr[k].VerticesNum.ToString()+"◆"+SceneObjectsArr[k].FacesNum.ToString());
+                                ModList.Add(k);
                             }
                         }
                     }
@@ -1191,13 +1191,13 @@ namespace GMB编辑工具
                         this.TextBoxRead3.Text = "当前贴图未使用";
                     }
 
-                    if (this.ModList.Count > 0)
+                    if (ModList.Count > 0)
                     {
                         // The window shows the flow of the first object using this texture. With
                         // no such object it shows switch 1, x 0 and y 0.
-                        Flow_switch = this.DesSceneObjectsArr[ModList[0]].TexSwitch;
-                        Flow_x = this.DesSceneObjectsArr[ModList[0]].TexX;
-                        Flow_y = this.DesSceneObjectsArr[ModList[0]].TexY;
+                        Flow_switch = DesSceneObjectsArr[ModList[0]].TexSwitch;
+                        Flow_x = DesSceneObjectsArr[ModList[0]].TexX;
+                        Flow_y = DesSceneObjectsArr[ModList[0]].TexY;
                     }
 
                     Formtex.SetData(TexName, Flow_switch, Flow_x, Flow_y, ModInfoList);
@@ -1217,24 +1217,24 @@ namespace GMB编辑工具
         {
 
             // Null is tested here first because the next test reads Length.
-            if (this.DesSceneObjectsArr == null)
+            if (DesSceneObjectsArr == null)
             {
                 this.TextBoxRead3.Text += "空缓存，无法操作!";
                 return false;
             }
-            if (this.DesSceneObjectsArr.Length < 1 || this.DesSceneObjectsArr == null)
+            if (DesSceneObjectsArr.Length < 1 || DesSceneObjectsArr == null)
             {
                 this.TextBoxRead3.Text += "流动参数清除失败!";
                 return false;
             }
 
-            for (int k = 0; k < this.DesSceneObjectsArr.Length; k++)
+            for (int k = 0; k < DesSceneObjectsArr.Length; k++)
             {
                 // The flow is cleared on every object and the switch turned off; other per-object
                 // settings are kept.
-                this.DesSceneObjectsArr[k].TexSwitch =0.0F;
-                this.DesSceneObjectsArr[k].TexX =0.0F;
-                this.DesSceneObjectsArr[k].TexY = 0.0F;
+                DesSceneObjectsArr[k].TexSwitch =0.0F;
+                DesSceneObjectsArr[k].TexX =0.0F;
+                DesSceneObjectsArr[k].TexY = 0.0F;
             }
             this.TextBoxRead3.Text += "流动参数成功清除!";
 

@@ -60,9 +60,9 @@ namespace GMB编辑工具
 				// Every model index in ModList gets the same three values.
 				for (int i = 0; i < ModList.Count; i++)
 				{
-					this.DesSceneObjectsArr[ModList[i]].TexSwitch = texswitch;
-					this.DesSceneObjectsArr[ModList[i]].TexX = texx;
-					this.DesSceneObjectsArr[ModList[i]].TexY = texy;
+					DesSceneObjectsArr[ModList[i]].TexSwitch = texswitch;
+					DesSceneObjectsArr[ModList[i]].TexX = texx;
+					DesSceneObjectsArr[ModList[i]].TexY = texy;
 				}
 
 				this.TextBoxRead3.Text = this.TextBoxRead3.Text + "(贴图索引)流动参数录入成功!";
@@ -108,9 +108,9 @@ namespace GMB编辑工具
 					return;
 				}
 
-				this.DesSceneObjectsArr[tempFlag].TexSwitch = texswitch;
-				this.DesSceneObjectsArr[tempFlag].TexX = texx;
-				this.DesSceneObjectsArr[tempFlag].TexY = texy;
+				DesSceneObjectsArr[tempFlag].TexSwitch = texswitch;
+				DesSceneObjectsArr[tempFlag].TexX = texx;
+				DesSceneObjectsArr[tempFlag].TexY = texy;
 
 				this.TextBoxRead3.Text = this.TextBoxRead3.Text + "(模型索引)流动参数录入成功!";
 			}
@@ -197,7 +197,7 @@ namespace GMB编辑工具
 		private void CLB_MouseDown(object sender, MouseEventArgs e)
 		{
 			//控件上单击事件 该事件自动触发清空控件
-			this.ModList.Clear();
+			ModList.Clear();
 
 			if (e.Button == MouseButtons.Right)
 			{
@@ -621,7 +621,7 @@ namespace GMB编辑工具
 			{
 				// This runs after ReadDES so each des entry receives the texture index read from
 				// the GMB.
-				this.DesSceneObjectsArr[i].IndexTex = this.SceneObjectsArr[i].TexIndex;
+				DesSceneObjectsArr[i].IndexTex = SceneObjectsArr[i].TexIndex;
 			}
 
 			CBCandle.Enabled = true;
