@@ -1176,7 +1176,7 @@ namespace GMB编辑工具
                         // An object belongs to a texture through its first face's shaderIndex.
                         // Objects with no faces are skipped.
                         int shader_index = SceneObjectsArr[k].FacesArr[0].shaderIndex;
-                        if (shader_index >= 0 && shader_index < SceneObjectsCount)
+                        if (shader_index >= 0 && shader_index < ShaderCount)
                         {
                             if (whichone == shader_index)
                             {

@@ -100,9 +100,9 @@ namespace GMB编辑工具
 					texy = 0;
 				}
 
-				int tempFlag = checkedlistBoxTextures.SelectedIndex;
-				// The target comes from the texture list's selection, used directly as an index
-				// into DesSceneObjectsArr. With no selection (-1) nothing is stored.
+				int tempFlag = ModelCheckedList.SelectedIndex;
+				// The target is the model selected in the model list, the one the popup shows.
+				// With no selection (-1) nothing is stored.
 				if (tempFlag < 0 || tempFlag > SceneObjectsCount)
 				{
 					return;
