@@ -35,6 +35,21 @@ namespace GMB编辑工具.Tests
             Priv.Call(control == null ? (object)Form : Get<Control>(control), on, e);
         }
 
+        /// <summary>Picks command <paramref name="index"/> in the command list and clicks 执行.</summary>
+        public void Command(int index)
+        {
+            Get<ComboBox>("comboBox_CMD").SelectedIndex = index;
+            Get<Button>("BTN_Cmd").PerformClick();
+        }
+
+        /// <summary>The window of type T that the program opened last.</summary>
+        public static T Opened<T>() where T : Form
+        {
+            T found = null;
+            foreach (Form f in Application.OpenForms) if (f is T) found = (T)f;
+            return found;
+        }
+
         public void Key(Keys keys) { Raise(null, "OnKeyDown", new KeyEventArgs(keys)); }
 
         /// <summary>A field of the i-th scene object's DES entry.</summary>

@@ -5,14 +5,15 @@ using System.Reflection;
 namespace GMB编辑工具.Properties
 {
     /// <summary>
-    /// The program's resources, read from the files embedded from src/Resources. The images and
-    /// snpst are placeholders: blank pictures and a small placeholder .pst.
+    /// The program's resources, read from the files embedded from src/Resources. The images (blank) and
+    /// snpst (a small .pst) are placeholders.
     /// </summary>
     internal static class Resources
     {
         internal static Bitmap sw1 { get { return new Bitmap(Open("sw1.png")); } }
         internal static Bitmap sw2 { get { return new Bitmap(Open("sw2.png")); } }
         internal static Bitmap sw3 { get { return new Bitmap(Open("sw3.png")); } }
+        internal static Bitmap donation { get { return new Bitmap(Open("donation.png")); } }
 
         internal static byte[] snpst
         {
