@@ -272,6 +272,7 @@ namespace GMB编辑工具
 
                     if (result[0] == "SceneObjects")
                     {
+                        DummeyObjectsCount = int.Parse(result[3]);
                         break;
                     }
 

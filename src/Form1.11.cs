@@ -491,10 +491,11 @@ namespace GMB编辑工具
 				textWriter.WriteLine("COB详细信息");
 				textWriter.Write("1.文件头: COL V1.0 <byte*10>");
 				textWriter.WriteLine();
-				textWriter.Write("2.包围盒XYZ分割数目和乘积<int*4>:" + Form1.Bounds.xnum.ToString() + " " + Form1.Bounds.ynum.ToString() + " " + Form1.Bounds.znum.ToString("X") + " " + (Form1.Bounds.xnum * Form1.Bounds.ynum * Form1.Bounds.znum).ToString());
+				textWriter.Write("2.包围盒XYZ分割数目和乘积<int*4>:" + Form1.Bounds.xnum.ToString() + " " + Form1.Bounds.ynum.ToString() + " " + Form1.Bounds.znum.ToString() + " " + (Form1.Bounds.xnum * Form1.Bounds.ynum * Form1.Bounds.znum).ToString());
 				textWriter.WriteLine();
-				textWriter.Write("3.切割步距 " + Form1.CutSize.ToString() + " <float*3>:");
-				textWriter.WriteLine(Form1.CutSize.ToString() + " " + Form1.CutSize.ToString() + " " + Form1.CutSize.ToString());
+				// readCOB stores the file's own step in xlen, ylen and zlen.
+				textWriter.Write("3.切割步距 " + Form1.Bounds.xlen.ToString() + " <float*3>:");
+				textWriter.WriteLine(Form1.Bounds.xlen.ToString() + " " + Form1.Bounds.ylen.ToString() + " " + Form1.Bounds.zlen.ToString());
 				textWriter.Write("4.包围盒起点坐标(XYZ): ");
 				textWriter.WriteLine(Form1.Bounds.beginx.ToString() + " " + Form1.Bounds.beginy.ToString() + " " + Form1.Bounds.beginz.ToString());
 				textWriter.Write("5.包围盒终点坐标(XYZ): ");

@@ -8,12 +8,13 @@ namespace GMB编辑工具
 	{
 		public bool GetItemInfo()
 		{
+			Form1.ItemListArr = null;
 			if (Form1.ItemNumList.Count > 0)
 			{
 				// ItemListArr is rebuilt parallel to ItemNumList: entry i describes the scene
 				// object whose index is ItemNumList[i], so every value in ItemNumList must be a
 				// valid index into both SceneObjectsArr and AxiePosArr. When ItemNumList is empty
-				// this block is skipped and ItemListArr keeps whatever it held before.
+				// ItemListArr stays null.
 				Form1.ItemListArr = new Form1.EM_ITEM[Form1.ItemNumList.Count];
 				for (int i = 0; i < Form1.ItemNumList.Count; i++)
 				{
@@ -133,7 +134,7 @@ namespace GMB编辑工具
 							Form1.ItemListArr[i].ItemType = 208;
 							break;
 						case "em_im209_":
-							Form1.ItemListArr[i].ItemType = 206;
+							Form1.ItemListArr[i].ItemType = 209;
 							break;
 						case "em_im216_":
 							Form1.ItemListArr[i].ItemType = 216;

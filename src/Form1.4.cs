@@ -18,6 +18,7 @@ namespace GMB编辑工具
         {
             TexturesCount = 0;
             ShaderCount = 0;
+            CLBSelNum = 0;
             if (boxcob != null)
             {
                 Array.Clear(boxcob, 0, boxcob.Length);
@@ -66,8 +67,20 @@ namespace GMB编辑工具
             // lets a default StreamReader decode it later. Writing to an existing file adds text
             // after what is already there, so ReadConfig deletes the old file before calling this.
             sw = new StreamWriter(pathH, true, System.Text.Encoding.BigEndianUnicode);
-            // ReadConfig checks this first line to recognise the file.
+            // ReadConfig checks this first line to recognise the file, skips the next one and
+            // reads the eight labelled lines up to ConfigFlagEnd, one for each ForceConfig kind.
+            // Entries follow a line's label, separated by spaces, their fields by ★.
             sw.WriteLine(ConfigFlagBegin);
+            sw.WriteLine("# 标签后添加条目: 模型名★值 (4: 模型名★animation★deformref★deformsize★deformfreq★deformrange, 5: 前缀★前缀, 6: 贴图名★★X★Y, 7: 模型名★★★Y)");
+            sw.WriteLine("effect:");
+            sw.WriteLine("visible:");
+            sw.WriteLine("billboard:");
+            sw.WriteLine("ObjectType:");
+            sw.WriteLine("deform:");
+            sw.WriteLine("cob:");
+            sw.WriteLine("texflow:");
+            sw.WriteLine("texaxis:");
+            sw.WriteLine(ConfigFlagEnd);
             sw.WriteLine("# Check the XYZ file header of the MapSmith");
             sw.WriteLine("# syrerix(XYZ)  自动生成数据!");
             sw.WriteLine("# The MapSmith map editor automatically generates data");
@@ -565,7 +578,7 @@ namespace GMB编辑工具
             // 2 5". It is cleared at the start of each save.
             str += " ";
             str += checkedlistBoxShader.SelectedIndex.ToString();
-            TextBoxRead3.Text ="\r\n" + TexturesNames[temp] + "->已经录入";
+            TextBoxRead3.Text ="\r\n" + TexturesNames[ShadersArr[temp].TextureArg0] + "->已经录入";
         }
         //保存
         private void BtnWriteFile_Click(object sender, EventArgs e)
@@ -648,10 +661,10 @@ namespace GMB编辑工具
             }
             // CutSize only grows. For example, with CutSize at 100, picking 30 leaves it at 100.
             CutSize = CutSizeNum > CutSize ? CutSizeNum : CutSize;
-            // Stays true when COB is unchecked, so the COT file can still be written on its own.
+            // Stays true when neither COB nor COT is ticked.
             bool vesselFound = true;
             //生成COB碰撞盒
-            if (CobCheckBox.Checked)
+            if (CobCheckBox.Checked || CBCOT.Checked)
             {
                 if (CBAutoSet.Checked)
                 {

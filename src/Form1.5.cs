@@ -123,7 +123,7 @@ namespace GMB编辑工具
 			int OnLineNumber = 0;
 			// Index i is used to read check states from the shader list, and the checked indices
 			// are collected into str for the summary.
-			for (int i = 0; i < this.checkedlistBoxTextures.Items.Count; i++)
+			for (int i = 0; i < this.checkedlistBoxShader.Items.Count; i++)
 			{
 				if (this.checkedlistBoxShader.GetItemCheckState(i) == CheckState.Checked)
 				{
@@ -178,9 +178,9 @@ namespace GMB编辑工具
 			{
 				this.ShowObjInfo(SceneNumList);
 			}
-			if (this.checkedlistBoxShader.GetItemCheckState(TexNum) == CheckState.Checked)
+			if (this.checkedlistBoxShader.GetItemCheckState(ShaderNum) == CheckState.Checked)
 			{
-				this.checkedlistBoxShader.SetItemChecked(TexNum, true);
+				this.checkedlistBoxShader.SetItemChecked(ShaderNum, true);
 			}
 		}
 

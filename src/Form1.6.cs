@@ -84,7 +84,7 @@ namespace GMB编辑工具
 								}
 							}
 						}
-						if ((cobfacetobox[i].point1.x - Bounds.beginx) % 100f != 0f && (cobfacetobox[i].point1.y - Bounds.beginy) % 100f == 0f && (cobfacetobox[i].point1.z - Bounds.beginz) % 100f != 0f)
+						if ((cobfacetobox[i].point1.x - Bounds.beginx) % CutSize != 0f && (cobfacetobox[i].point1.y - Bounds.beginy) % CutSize == 0f && (cobfacetobox[i].point1.z - Bounds.beginz) % CutSize != 0f)
 						{
 							for (int _k = _zbegin; _k <= _zend; _k++)
 							{
@@ -193,9 +193,10 @@ namespace GMB编辑工具
 
 						}
 					}
-					else
+					// A face on no boundary, or on a combination of boundaries that no case above
+					// takes, is added only to the cells its box covers.
+					if (!boxcob[_zbegin, _ybegin, _xbegin].NumberArr.Contains(cobfaceArr[i].Number))
 					{
-						// A face on no boundary is added only to the cells its box covers.
 						for (int _k = _zbegin; _k <= _zend; _k++)
 						{
 							for (int _j = _ybegin; _j <= _yend; _j++)
@@ -344,7 +345,7 @@ namespace GMB编辑工具
 
 			A = (A > 255) ? 255 : A;
 
-			for (int j = 0; j < ModelCheckedList.Items.Count; ++j)
+			for (int j = 0; j < SceneObjectsCount; ++j)
 			{
 				if (ModelCheckedList.GetItemCheckState(j) == CheckState.Checked)
 				{
@@ -660,8 +661,10 @@ namespace GMB编辑工具
 									}
 									else
 									{
+										len = IndexMod(_arr[0], true);
 										if (len >= 0 && len < SceneObjectsCount)
 										{
+											DesSceneObjectsArr[len].CustomFlag = true;
 											DesSceneObjectsArr[len].animation = _arr[1];
 											DesSceneObjectsArr[len].deformref = _arr[2];
 											DesSceneObjectsArr[len].deformsize = _arr[3];

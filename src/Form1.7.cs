@@ -232,9 +232,10 @@ namespace GMB编辑工具
                         int cl_p = upper.Length;
                         str_buf = "";
 
-                        // A name needs at least 8 characters here. The three-letter prefix "PRO"
-                        // or "MAT" is compared case-insensitively.
-                        if (SceneObjectsArr[k].name.Length >= cl_p + 1 + 4)//除去头部材质描述部分
+                        // A name needs at least 9 characters here, a five-character head and the
+                        // four flow characters. The three-letter prefix "PRO" or "MAT" is
+                        // compared case-insensitively.
+                        if (SceneObjectsArr[k].name.Length >= ("PROP_").Length + 4)//除去头部材质描述部分
                         {
                             str_buf = SceneObjectsArr[k].name.Substring(0, cl_p).ToUpper();
 

@@ -538,6 +538,8 @@ namespace GMB编辑工具
 					return false;
 				}
 			}
+			// The virtual bounding box of FindSafeVessel's fallback is built from the solid models.
+			GetSafeBoxPoint();
 
 			//检查是否需要生成随机8位数
 			string zhushuiDiTu = fileNameGMB.Substring(0, fileNameGMB.Length - 3) + "pst";
@@ -696,6 +698,7 @@ namespace GMB编辑工具
 				MessageBox.Show("这个不是gmc文件!");
 				return false;
 			}
+			fileNameGMB = fileNameGMC.Substring(0, fileNameGMC.Length - 3) + "gmb";
 
 			doneFile = MeteorMod.ReadGMCData(fileNameGMC);
 			if (doneFile == false)
@@ -703,6 +706,7 @@ namespace GMB编辑工具
 				MessageBox.Show("GMC文件错误!");
 				return false;
 			}
+			GetSafeBoxPoint();
 
 			//检查是否需要生成随机8位数
 			string zhushuiDiTu = fileNameGMB.Substring(0, fileNameGMB.Length - 3) + "pst";
@@ -939,6 +943,13 @@ namespace GMB编辑工具
 			LoadGmbMod();
 			// TexturesFlush runs even when loading was cancelled or failed.
 			TexturesFlush();
+			// The lists are rebuilt from the flushed counts, with the first shader selected again
+			// as TextToWindow leaves it.
+			ListBoxDisplay();
+			if (checkedlistBoxShader.Items.Count > 0)
+			{
+				checkedlistBoxShader.SelectedIndex = 0;
+			}
 			this.comboBoxShader.Enabled = true;
 		}
 

@@ -71,7 +71,7 @@ namespace GMB编辑工具
             /// <summary>
             /// Parses the text model format into the shared static arrays. The layout it expects is
             /// the one WriteGMC produces. Unlike ReadGMBData, it fills no name-prefix groups and no
-            /// OLD copies, and it leaves those lists as they were. Malformed input throws rather
+            /// OLD copies; of those lists it only empties ItemNumList. Malformed input throws rather
             /// than returning false.
             /// </summary>
             public bool ReadGMCData(string pathA)
@@ -153,6 +153,8 @@ namespace GMB编辑工具
                 Form1.VerticesCount = int.Parse(strArray[1]);
                 Form1.FacesCount = int.Parse(strArray[3]);
                 Form1.SceneObjectsArr = new SenceObject[Form1.SceneObjectsCount];
+                Form1.DesSceneObjectsArr = new DesInfo[Form1.SceneObjectsCount];
+                Form1.ItemNumList.Clear();
                 for (int k = 0; k < Form1.SceneObjectsCount; k++)
                 {
                     // Only token 1 is kept as the name, so a name containing spaces is cut at the
@@ -263,7 +265,7 @@ namespace GMB编辑工具
                     Form1.ShadersArr[j].OpaqueArg0 = reader.ReadSingle();
                 }
                 Form1.SceneObjectsCount = reader.ReadInt32();
-                int num5 = reader.ReadInt32();
+                Form1.DummeyObjectsCount = reader.ReadInt32();
                 Form1.VerticesCount = reader.ReadInt32();
                 Form1.FacesCount = reader.ReadInt32();
                 Form1.SceneObjectsArr = new SenceObject[Form1.SceneObjectsCount];
@@ -550,13 +552,13 @@ namespace GMB编辑工具
                         {
                             Form1.SceneObjectsArr[k].VerticesArr[m].x = reader.ReadSingle();
                             Form1.SceneObjectsArr[k].VerticesArr[m].y = reader.ReadSingle();
-                            Form1.BeginX = (Form1.SceneObjectsArr[k].VerticesArr[m].x < Form1.BeginX) ? Form1.SceneObjectsArr[k].VerticesArr[m].x : Form1.BeginX;
-                            Form1.BeginY = (Form1.SceneObjectsArr[k].VerticesArr[m].y < Form1.BeginY) ? Form1.SceneObjectsArr[k].VerticesArr[m].x : Form1.BeginY;
-                            Form1.BeginZ = (Form1.SceneObjectsArr[k].VerticesArr[m].y < Form1.BeginZ) ? Form1.SceneObjectsArr[k].VerticesArr[m].x : Form1.BeginZ;
-                            Form1.EndX = (Form1.SceneObjectsArr[k].VerticesArr[m].x > Form1.EndX) ? Form1.SceneObjectsArr[k].VerticesArr[m].x : Form1.EndX;
-                            Form1.EndY = (Form1.SceneObjectsArr[k].VerticesArr[m].x > Form1.EndY) ? Form1.SceneObjectsArr[k].VerticesArr[m].x : Form1.EndY;
-                            Form1.EndZ = (Form1.SceneObjectsArr[k].VerticesArr[m].x > Form1.EndZ) ? Form1.SceneObjectsArr[k].VerticesArr[m].x : Form1.EndZ;
                             Form1.SceneObjectsArr[k].VerticesArr[m].z = reader.ReadSingle();
+                            Form1.BeginX = (Form1.SceneObjectsArr[k].VerticesArr[m].x < Form1.BeginX) ? Form1.SceneObjectsArr[k].VerticesArr[m].x : Form1.BeginX;
+                            Form1.BeginY = (Form1.SceneObjectsArr[k].VerticesArr[m].y < Form1.BeginY) ? Form1.SceneObjectsArr[k].VerticesArr[m].y : Form1.BeginY;
+                            Form1.BeginZ = (Form1.SceneObjectsArr[k].VerticesArr[m].z < Form1.BeginZ) ? Form1.SceneObjectsArr[k].VerticesArr[m].z : Form1.BeginZ;
+                            Form1.EndX = (Form1.SceneObjectsArr[k].VerticesArr[m].x > Form1.EndX) ? Form1.SceneObjectsArr[k].VerticesArr[m].x : Form1.EndX;
+                            Form1.EndY = (Form1.SceneObjectsArr[k].VerticesArr[m].y > Form1.EndY) ? Form1.SceneObjectsArr[k].VerticesArr[m].y : Form1.EndY;
+                            Form1.EndZ = (Form1.SceneObjectsArr[k].VerticesArr[m].z > Form1.EndZ) ? Form1.SceneObjectsArr[k].VerticesArr[m].z : Form1.EndZ;
                             Form1.SceneObjectsArr[k].VerticesArr[m].nx = reader.ReadSingle();
                             Form1.SceneObjectsArr[k].VerticesArr[m].ny = reader.ReadSingle();
                             Form1.SceneObjectsArr[k].VerticesArr[m].nz = reader.ReadSingle();

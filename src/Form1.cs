@@ -230,7 +230,7 @@ namespace GMB编辑工具
         public void TextEditSetData(int SetNumber)
         {
             //贴图编辑器数据传送
-            if (SetNumber < 0 || SetNumber >= checkedlistBoxTextures.Items.Count)
+            if (SetNumber < 0 || SetNumber >= checkedlistBoxShader.Items.Count)
             {
                 TextBoxShareNum.Text = "空材质！";
                 comboBox1.SelectedIndex = 0;

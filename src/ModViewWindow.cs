@@ -166,8 +166,8 @@ namespace GMB编辑工具
                         break;
                 }
                 Point pt = new Point();
-                pt.X = temp_x <= 0 ? ((pictureBox1.Width / 2) - Math.Abs(pt.X)) / multiple : (int)temp_x / multiple;
-                pt.Y = temp_y <= 0 ? ((pictureBox1.Height / 2) - Math.Abs(pt.Y)) / multiple : (int)temp_y / multiple;
+                pt.X = temp_x <= 0 ? ((pictureBox1.Width / 2) - (int)Math.Abs(temp_x)) / multiple : (int)temp_x / multiple;
+                pt.Y = temp_y <= 0 ? ((pictureBox1.Height / 2) - (int)Math.Abs(temp_y)) / multiple : (int)temp_y / multiple;
 
                 // Points on or past an edge, or lying exactly on either centre line, are not drawn
                 // and do not update the previous point.

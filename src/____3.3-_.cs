@@ -381,6 +381,7 @@ namespace GMB编辑工具
 				MessageBox.Show("这个不是gmb文件!");
 				return false;
 			}			
+			ClearBuff();
 			doneFile=MeteorMod.ReadGMBData(fileNameGMB);
 			if (!doneFile) 
 			{
@@ -411,6 +412,7 @@ namespace GMB编辑工具
 				MessageBox.Show("这个不是gmc文件!");
 				return false;
 			}			
+			ClearBuff();
 			doneFile=MeteorMod.ReadGMCData(fileNameGMC);
 			if (!doneFile) 
 			{

@@ -10,8 +10,14 @@ namespace GMB编辑工具.Tests
         public Form1 Form = new Form1();
         public string Dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "gmbt_" + Guid.NewGuid().ToString("N"));
 
+        /// <summary>Each window is a fresh start of the program: Form1's statics are set back first.</summary>
         public MainWindow()
         {
+            foreach (System.Reflection.FieldInfo f in typeof(Form1).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            {
+                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            }
+            typeof(Form1).TypeInitializer.Invoke(null, null);
             Directory.CreateDirectory(Dir);
             Form.Show();
         }
@@ -27,6 +33,15 @@ namespace GMB编辑工具.Tests
         {
             Dialogs.Answer(map.Write(Path(name)));
             Get<Button>("BtnLoad").PerformClick();
+        }
+
+        public void Check(string box, bool value) { Get<CheckBox>(box).Checked = value; }
+
+        /// <summary>Ticks exactly the given outputs (GMB, GMC, COB, COT, DES boxes) and clicks 生成文件.</summary>
+        public void Save(params string[] boxes)
+        {
+            foreach (string b in new[] { "GmbCheckBox", "CBGMC", "CobCheckBox", "CBCOT", "CBDES" }) Check(b, Array.IndexOf(boxes, b) >= 0);
+            Get<Button>("BtnWriteFile").PerformClick();
         }
 
         /// <summary>Raises a control's event as Windows Forms does, e.g. ("ModelCheckedList", "OnMouseDown", args).</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace GMB编辑工具.Tests
@@ -10,6 +11,8 @@ namespace GMB编辑工具.Tests
     {
         public List<string> Textures = new List<string>();
         public List<object[]> Objects = new List<object[]>();   // name, float[] xyz..., int[] shader v1 v2 v3...
+        public int Dummies = 0;
+        public int[] Shaders;   // the texture of each shader; one shader a texture when null
 
         public MapFiles Texture(string name) { Textures.Add(name); return this; }
 
@@ -36,6 +39,14 @@ namespace GMB编辑工具.Tests
             return Object(name, v.ToArray(), f.ToArray());
         }
 
+        /// <summary>A flat triangle pair from (x0,y0,z0) to (x1,y1,z1), low corner first in each face.</summary>
+        public MapFiles Quad(string name, float x0, float y0, float z0, float x1, float y1, float z1, int shader)
+        {
+            float[] v = z0 == z1 ? new[] { x0, y0, z0, x1, y1, z1, x1, y0, z0, x0, y1, z0 }
+                                 : new[] { x0, y0, z0, x1, y1, z1, x1, y1, z0, x0, y0, z1 };
+            return Object(name, v, new[] { shader, 0, 1, 2, shader, 0, 1, 3 });
+        }
+
         public string Write(string path)
         {
             using (BinaryWriter w = new BinaryWriter(File.Create(path)))
@@ -43,14 +54,15 @@ namespace GMB编辑工具.Tests
                 w.Write(Encoding.ASCII.GetBytes("GMDL V1.00"));
                 w.Write(Textures.Count);
                 foreach (string t in Textures) Str(w, t);
-                w.Write(Textures.Count);
-                for (int i = 0; i < Textures.Count; i++)
+                int[] shaders = Shaders ?? Textures.Select((t, i) => i).ToArray();
+                w.Write(shaders.Length);
+                foreach (int i in shaders)
                 {
                     w.Write(i); Str(w, "NORMAL"); w.Write((byte)1); Str(w, "DISABLE 1 0"); w.Write(1f);
                 }
                 int vn = 0, fn = 0;
                 foreach (object[] o in Objects) { vn += ((float[])o[1]).Length / 3; fn += ((int[])o[2]).Length / 4; }
-                w.Write(Objects.Count); w.Write(0); w.Write(vn); w.Write(fn);
+                w.Write(Objects.Count); w.Write(Dummies); w.Write(vn); w.Write(fn);
                 foreach (object[] o in Objects)
                 {
                     float[] v = (float[])o[1]; int[] f = (int[])o[2];

@@ -1,0 +1,200 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace GMB编辑工具.Tests
+{
+    public class MapFileTests
+    {
+        /// <summary>The faces each cell [z,y,x] of a COB file holds, by face index.</summary>
+        static Dictionary<int, List<int[]>> CobCells(string path)
+        {
+            Dictionary<int, List<int[]>> faces = new Dictionary<int, List<int[]>>();
+            using (BinaryReader r = new BinaryReader(File.OpenRead(path)))
+            {
+                r.ReadBytes(10);
+                int xn = r.ReadInt32(), yn = r.ReadInt32(), zn = r.ReadInt32();
+                r.ReadBytes(4 + 9 * 4);
+                for (int z = 0; z < zn; z++)
+                    for (int y = 0; y < yn; y++)
+                        for (int x = 0; x < xn; x++)
+                            for (int n = r.ReadInt32(); n > 0; n--)
+                            {
+                                int face = r.ReadInt32();
+                                if (!faces.ContainsKey(face)) faces[face] = new List<int[]>();
+                                faces[face].Add(new[] { z, y, x });
+                            }
+            }
+            return faces;
+        }
+
+        static MapFiles Room()
+        {
+            // box01 (faces 0-11) bounds the map from (-1000,-1000,0); the floor (12, 13) lies on
+            // grid planes at cut 100, the wall (14, 15) on y = -400, a 300 plane.
+            return new MapFiles().Texture("floor.tga")
+                .Box("box01", -1000, -1000, 0, 1000, 1000, 1000, 0)
+                .Quad("realfloor", -500, -500, 100, 500, 500, 100, 0)
+                .Quad("realwall", -500, -400, 150, 300, -400, 450, 0);
+        }
+
+        [Fact]
+        public void GmbToGmcToGmbKeepsTheDummyCount()
+        {
+            using (MainWindow ui = new MainWindow())
+            {
+                MapFiles map = Room();
+                map.Dummies = 5;
+                Dialogs.Answer(map.Write(ui.Path("a.gmb")));
+                ui.Command(5);
+                Assert.Contains("SceneObjects 3 DummeyObjects 5", File.ReadAllText(ui.Path("a.gmc")));
+                File.Delete(ui.Path("a.gmb"));
+                Dialogs.Answer(ui.Path("a.gmc"));
+                ui.Command(6);
+                Form1.DummeyObjectsCount = 0;
+                Assert.True(new Form1.METEORMODEL().ReadGMBData(ui.Path("a.gmb")));
+                Assert.Equal(5, Form1.DummeyObjectsCount);
+            }
+        }
+
+        [Fact]
+        public void TwoConversionsInARowWriteEachMapsOwnTextures()
+        {
+            using (MainWindow ui = new MainWindow())
+            {
+                Dialogs.Answer(Room().Write(ui.Path("a.gmb")));
+                ui.Command(5);
+                Dialogs.Answer(new MapFiles().Texture("rock.tga").Box("box01", 0, 0, 0, 500, 500, 500, 0).Write(ui.Path("b.gmb")));
+                ui.Command(5);
+                string gmc = File.ReadAllText(ui.Path("b.gmc"));
+                Assert.Contains("Textures 1", gmc);
+                Assert.DoesNotContain("floor.tga", gmc);
+            }
+        }
+
+        [Fact]
+        public void LoadingAGmcWritesItsSideFilesBesideIt()
+        {
+            string gmc;
+            using (MainWindow ui = new MainWindow())
+            {
+                Dialogs.Answer(new MapFiles().Texture("floor.tga").Box("box01", -1000, -1000, 0, 1000, 1000, 1000, 0).Write(ui.Path("small.gmb")));
+                ui.Command(5);
+                gmc = ui.Path("small.gmc");
+                File.Delete(ui.Path("small.gmb"));
+            }
+            using (MainWindow ui = new MainWindow())
+            {
+                // On a fresh start, then after a larger map with items.
+                Dialogs.Answer(gmc);
+                ui.Get<ContextMenuStrip>("contextMenuStrip1").Items[1].PerformClick();
+                Assert.Equal(3, ui.Get<CheckedListBox>("ModelCheckedList").Items.Count);
+                foreach (string ext in new[] { "pst", "fzj", "des" }) Assert.True(File.Exists(Path.ChangeExtension(gmc, ext)), ext);
+
+                ui.LoadGmb(Room().Object("em_im203_a", new float[] { 0, 0, 200, 10, 0, 200, 0, 10, 200 }, new[] { 0, 0, 1, 2 }), "big.gmb");
+                string bigDes = File.ReadAllText(ui.Path("big.des"));
+                File.Delete(Path.ChangeExtension(gmc, "des"));
+                Dialogs.Answer(gmc);
+                ui.Get<ContextMenuStrip>("contextMenuStrip1").Items[1].PerformClick();
+                Assert.True(File.Exists(Path.ChangeExtension(gmc, "des")));
+                Assert.Equal(bigDes, File.ReadAllText(ui.Path("big.des")));
+            }
+        }
+
+        [Fact]
+        public void CobHoldsFacesOnGridPlanesAtCutSizes100And300()
+        {
+            using (MainWindow ui = new MainWindow())
+            {
+                ui.LoadGmb(Room());
+                ui.Get<ComboBox>("CBCutSize").SelectedIndex = 2;
+                ui.Save("CobCheckBox");
+                Dictionary<int, List<int[]>> cells = CobCells(ui.Path("map.cob"));
+                foreach (int face in new[] { 12, 13, 14, 15 }) Assert.True(cells.ContainsKey(face), "cut 100, face " + face);
+
+                ui.Get<ComboBox>("CBCutSize").SelectedIndex = 3;
+                ui.Save("CobCheckBox");
+                cells = CobCells(ui.Path("map.cob"));
+                foreach (int face in new[] { 12, 13, 14, 15 }) Assert.True(cells.ContainsKey(face), "cut 300, face " + face);
+                // The wall lies on the plane between y cells 1 and 2, so it goes into both.
+                Assert.Equal(new[] { 1, 2 }, cells[14].Select(c => c[1]).Distinct().OrderBy(y => y));
+            }
+        }
+
+        [Fact]
+        public void CobToCotReportsTheFilesOwnStep()
+        {
+            string cob;
+            using (MainWindow ui = new MainWindow())
+            {
+                ui.LoadGmb(new MapFiles().Texture("floor.tga").Box("box01", -1000, -1000, 0, 1000, 1000, 3000, 0));
+                ui.Get<ComboBox>("CBCutSize").SelectedIndex = 3;
+                ui.Save("CobCheckBox");
+                cob = ui.Path("map.cob");
+            }
+            using (MainWindow ui = new MainWindow())
+            {
+                Dialogs.Answer(cob, ui.Path("view.cot"));
+                ui.Command(7);
+                string cot = File.ReadAllText(ui.Path("view.cot"));
+                Assert.Contains("3.切割步距 300 <float*3>:300 300 300", cot);
+                Assert.Contains("<int*4>:7 7 11 539", cot);
+            }
+        }
+
+        [Fact]
+        public void SavingOnlyTheCotWritesIt()
+        {
+            using (MainWindow ui = new MainWindow())
+            {
+                ui.LoadGmb(Room());
+                ui.Save("CBCOT");
+                Assert.Contains("COT文件生成", ui.Text);
+                Assert.False(File.Exists(ui.Path("map.cob")));
+                Assert.Contains("6.主体列表", File.ReadAllText(ui.Path("map.cot")));
+            }
+        }
+
+        [Fact]
+        public void SecondMapGetsItsOwnItemsSolidModelsAndKeepsItsDesDummies()
+        {
+            using (MainWindow ui = new MainWindow())
+            {
+                ui.LoadGmb(Room().Object("em_im209_lin", new float[] { 0, 0, 200, 10, 0, 200, 0, 10, 200 }, new[] { 0, 0, 1, 2 }), "first.gmb");
+                Assert.Contains("model=\"Item09\"", File.ReadAllText(ui.Path("first.des")));
+                ui.Save("GmbCheckBox", "CBGMC", "CobCheckBox", "CBCOT", "CBDES");
+
+                ui.LoadGmb(Room(), "second.gmb");
+                Assert.DoesNotContain("Item09", File.ReadAllText(ui.Path("second.des")));
+                ui.Save("CobCheckBox");
+                Assert.True(CobCells(ui.Path("second.cob")).ContainsKey(12));
+
+                // Loaded again, first.des and its dummies are read back and saved as they were.
+                string[] dummies = File.ReadAllLines(ui.Path("first.des")).Where(l => l.StartsWith("Object D_")).ToArray();
+                ui.LoadGmb(Room().Object("em_im209_lin", new float[] { 0, 0, 200, 10, 0, 200, 0, 10, 200 }, new[] { 0, 0, 1, 2 }), "first.gmb");
+                Assert.Equal(dummies.Length, ui.Get<CheckedListBox>("ModelCheckedList").Items.Count - 4);
+                ui.Save("CBDES");
+                Assert.Equal(dummies, File.ReadAllLines(ui.Path("first.des")).Where(l => l.StartsWith("Object D_")).ToArray());
+            }
+        }
+
+        [Fact]
+        public void MapWithoutABoxModelGetsAVirtualBoxAroundItsSolidModels()
+        {
+            using (MainWindow ui = new MainWindow())
+            {
+                ui.LoadGmb(new MapFiles().Texture("floor.tga").Quad("realfloor", -500, -500, 100, 500, 500, 100, 0).Quad("realwall", -500, -400, 150, 300, -400, 450, 0));
+                string[] des = File.ReadAllLines(ui.Path("map.des"));
+                string user = des[Array.IndexOf(des, "Object D_user01") + 2].Trim();
+                float z = float.Parse(user.Split(' ').Last());
+                Assert.InRange(z, 100f, 600f);
+                ui.Save("CobCheckBox");
+                Assert.True(CobCells(ui.Path("map.cob")).ContainsKey(0));
+            }
+        }
+    }
+}
