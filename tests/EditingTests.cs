@@ -134,12 +134,12 @@ namespace GMB编辑工具.Tests
         {
             using (MainWindow ui = new MainWindow())
             {
-                ui.LoadGmb(Room().Quad("realwall", -500, -400, 150, 300, -400, 450, 0));
+                ui.LoadGmb(Room().Quad("realwall", -500, -400, 150, 300, -400, 450, 0).Quad("pipe", -500, -500, 500, 500, 500, 500, 1).Texture("metal.tga"));
                 ui.Check("CBConfig", true);
                 ui.Check("CBConfig", false);
                 string[] lines = File.ReadAllLines(ui.Path("map.fzj"));
                 string[] entries = { "realfloor★GetItem", "realwall★0", "realfloor★1", "realwall★camerabox",
-                    "realwall★sin★xyz★10★.249★.97", "realw", "floor★★0.5★0.25", "realwall★★★0.75" };
+                    "pipe★sin★xyz★10★.249★.97", "realw", "floor★★0.5★0.25", "realwall★★★0.75" };
                 for (int i = 0; i < 8; i++) lines[2 + i] += " " + entries[i];
                 File.WriteAllLines(ui.Path("map.fzj"), lines, Encoding.BigEndianUnicode);
 
@@ -148,12 +148,27 @@ namespace GMB编辑工具.Tests
                 ui.Save("CBDES");
                 string des = File.ReadAllText(ui.Path("map.des"));
                 foreach (string line in new[] { "effect = \"GetItem\"", "visible = 0", "billboard = 1", "ObjectType = camerabox",
-                    "animation = sin", "deformref = \"xyz\"", "deformsize = 10", "deformfreq = .249", "deformrange = .97",
                     "TextureAnimation: 1.000 0.500 0.250", "TextureAnimation: 1.000 0.500 0.750" })
                 {
                     Assert.Contains(line, des);
                 }
+                string pipe = des.Substring(des.IndexOf("Object pipe"));
+                pipe = pipe.Substring(0, pipe.IndexOf("Object ", 1));
+                foreach (string line in new[] { "animation = sin", "deformref = \"xyz\"", "deformsize = 10", "deformfreq = .249", "deformrange = .97" })
+                {
+                    Assert.Contains(line, pipe);
+                }
             }
+        }
+
+        static int BlackPixels(ModViewWindow view)
+        {
+            Bitmap bmp = (Bitmap)Priv.Get<PictureBox>(view, "pictureBox1").Image;
+            int black = 0;
+            for (int x = 0; x < bmp.Width; x++)
+                for (int y = 0; y < bmp.Height; y++)
+                    if (bmp.GetPixel(x, y).ToArgb() == Color.Black.ToArgb()) black++;
+            return black;
         }
 
         [Fact]
@@ -161,19 +176,17 @@ namespace GMB编辑工具.Tests
         {
             using (MainWindow ui = new MainWindow())
             {
-                ui.LoadGmb(new MapFiles().Texture("floor.tga").Box("box01", -100, -200, -300, 400, 500, 600, 0));
+                ui.LoadGmb(new MapFiles().Texture("floor.tga").Box("box01", -100, -600, -1200, 100, 0, -1000, 0));
                 ui.Command(1);
                 using (ModViewWindow view = MainWindow.Opened<ModViewWindow>())
                 {
-                    Assert.Equal(new[] { -100, -200, -300, 400, 500, 600 },
+                    Assert.Equal(new[] { -100, -600, -1200, 100, 0, 0 },
                         new[] { ModViewWindow.BeginX, ModViewWindow.BeginY, ModViewWindow.BeginZ, ModViewWindow.EndX, ModViewWindow.EndY, ModViewWindow.EndZ });
-                    Bitmap bmp = (Bitmap)Priv.Get<PictureBox>(view, "pictureBox1").Image;
-                    int black = 0;
-                    for (int x = 0; x < bmp.Width; x++)
-                        for (int y = 0; y < bmp.Height; y++)
-                            if (bmp.GetPixel(x, y).ToArgb() == Color.Black.ToArgb()) black++;
-                    // The top view shows the box's four corners.
-                    Assert.Equal(4, black);
+                    // Corners left of the offset (top view) and below it (left view) are drawn
+                    // where they lie, not dropped onto the centre line.
+                    Assert.Equal(4, BlackPixels(view));
+                    Priv.Get<ComboBox>(view, "CBPic_PicView").SelectedIndex = 1;
+                    Assert.Equal(4, BlackPixels(view));
                 }
             }
         }
