@@ -76,6 +76,7 @@ namespace GMB编辑工具.Tests
         public void Dispose()
         {
             Form.Dispose();
+            Directory.Delete(Dir, true);
         }
     }
 }

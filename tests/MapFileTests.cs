@@ -79,16 +79,17 @@ namespace GMB编辑工具.Tests
         [Fact]
         public void LoadingAGmcWritesItsSideFilesBesideIt()
         {
-            string gmc;
+            string text;
             using (MainWindow ui = new MainWindow())
             {
                 Dialogs.Answer(new MapFiles().Texture("floor.tga").Box("box01", -1000, -1000, 0, 1000, 1000, 1000, 0).Write(ui.Path("small.gmb")));
                 ui.Command(5);
-                gmc = ui.Path("small.gmc");
-                File.Delete(ui.Path("small.gmb"));
+                text = File.ReadAllText(ui.Path("small.gmc"));
             }
             using (MainWindow ui = new MainWindow())
             {
+                string gmc = ui.Path("small.gmc");
+                File.WriteAllText(gmc, text);
                 // On a fresh start, then after a larger map with items.
                 Dialogs.Answer(gmc);
                 ui.Get<ContextMenuStrip>("contextMenuStrip1").Items[1].PerformClick();
@@ -128,17 +129,18 @@ namespace GMB编辑工具.Tests
         [Fact]
         public void CobToCotReportsTheFilesOwnStep()
         {
-            string cob;
+            byte[] cob;
             using (MainWindow ui = new MainWindow())
             {
                 ui.LoadGmb(new MapFiles().Texture("floor.tga").Box("box01", -1000, -1000, 0, 1000, 1000, 3000, 0));
                 ui.Get<ComboBox>("CBCutSize").SelectedIndex = 3;
                 ui.Save("CobCheckBox");
-                cob = ui.Path("map.cob");
+                cob = File.ReadAllBytes(ui.Path("map.cob"));
             }
             using (MainWindow ui = new MainWindow())
             {
-                Dialogs.Answer(cob, ui.Path("view.cot"));
+                File.WriteAllBytes(ui.Path("map.cob"), cob);
+                Dialogs.Answer(ui.Path("map.cob"), ui.Path("view.cot"));
                 ui.Command(7);
                 string cot = File.ReadAllText(ui.Path("view.cot"));
                 Assert.Contains("3.切割步距 300 <float*3>:300 300 300", cot);
