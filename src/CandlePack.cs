@@ -79,7 +79,6 @@ namespace GMB编辑工具
             // LB_Files
             // 
             this.LB_Files.FormattingEnabled = true;
-            this.LB_Files.ItemHeight = 12;
             this.LB_Files.Location = new System.Drawing.Point(8, 8);
             this.LB_Files.Name = "LB_Files";
             this.LB_Files.Size = new System.Drawing.Size(300, 148);

@@ -87,7 +87,6 @@ namespace GMB编辑工具
             // LB_Textures
             // 
             this.LB_Textures.FormattingEnabled = true;
-            this.LB_Textures.ItemHeight = 12;
             this.LB_Textures.Location = new System.Drawing.Point(8, 8);
             this.LB_Textures.Name = "LB_Textures";
             this.LB_Textures.Size = new System.Drawing.Size(400, 280);
