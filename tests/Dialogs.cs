@@ -11,8 +11,6 @@ namespace GMB编辑工具.Tests
     /// </summary>
     static class Dialogs
     {
-        public static List<string> Seen = new List<string>();
-
         public static void Answer(params string[] answers)
         {
             Queue<string> queue = new Queue<string>(answers);
@@ -27,7 +25,6 @@ namespace GMB编辑工具.Tests
                 }
                 if (modal == null || modal == last) return;
                 last = modal;
-                Seen.Add(modal.Text);
                 if (queue.Count == 0) { timer.Stop(); return; }
                 string answer = queue.Dequeue();
                 Button confirm = null;

@@ -17,12 +17,6 @@ namespace GMB编辑工具.Tests
 
         public static T Get<T>(object o, string name) { return (T)Get(o, name); }
 
-        public static void Set(object o, string name, object value)
-        {
-            Type t = o as Type ?? o.GetType();
-            t.GetField(name, All).SetValue(o is Type ? null : o, value);
-        }
-
         public static object Call(object o, string name, params object[] args)
         {
             Type t = o as Type ?? o.GetType();
