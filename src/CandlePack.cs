@@ -17,7 +17,7 @@ namespace GMB编辑工具
         private System.Windows.Forms.Button BtnPack;
         private System.Windows.Forms.Label LB_Result;
 
-        string[] MapExt = { "gmb", "gmc", "des", "cob", "cot", "pst", "fzj" };
+        string[] MapExt = { "gmc", "des", "cob", "cot", "pst", "fzj" };
         List<string> MapFiles = new List<string>();
 
         public CandlePack()
@@ -30,6 +30,10 @@ namespace GMB编辑工具
             }
             // The extension is replaced as elsewhere in the program: the last three characters.
             string basePath = Form1.fileNameGMB.Substring(0, Form1.fileNameGMB.Length - 3);
+            // The loaded GMB is packed under its own name, whatever the case of its extension, and
+            // only once; the side files are looked for beside it.
+            MapFiles.Add(Form1.fileNameGMB);
+            LB_Files.Items.Add(Path.GetFileName(Form1.fileNameGMB));
             for (int i = 0; i < MapExt.Length; i++)
             {
                 if (File.Exists(basePath + MapExt[i]))

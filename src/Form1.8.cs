@@ -76,7 +76,7 @@ namespace GMB编辑工具
 					return;
 				}
 
-				if (ModelCheckedList.SelectedIndex > SceneObjectsCount)
+				if (ModelCheckedList.SelectedIndex >= SceneObjectsCount)
 				{
 					return;
 				}
@@ -102,8 +102,8 @@ namespace GMB编辑工具
 
 				int tempFlag = ModelCheckedList.SelectedIndex;
 				// The target is the model selected in the model list, the one the popup shows.
-				// With no selection (-1) nothing is stored.
-				if (tempFlag < 0 || tempFlag > SceneObjectsCount)
+				// With no selection (-1), or a dummy row, nothing is stored.
+				if (tempFlag < 0 || tempFlag >= SceneObjectsCount)
 				{
 					return;
 				}

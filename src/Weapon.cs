@@ -9,7 +9,7 @@ namespace GMB编辑工具
         /// <summary>
         /// 武器倍化工具: reads a weapon GMB with ReadGMBData, multiplies every vertex position by
         /// the factor and writes the GMB back with WriteGMB. It loads into Form1's shared model
-        /// arrays, as the gmb/gmc conversions do.
+        /// arrays and names it in fileNameGMB, as the gmb/gmc conversions do.
         /// </summary>
         public class Weapon : Form
         {
@@ -53,6 +53,7 @@ namespace GMB编辑工具
                 METEORMODEL WeaponMod = new METEORMODEL();
                 // ReadGMBData appends to TexturesNames, which WriteGMB writes.
                 TexturesNames.Clear();
+                fileNameGMB = path;
                 WeaponMod.ReadGMBData(path);
                 for (int i = 0; i < SceneObjectsCount; i++)
                 {

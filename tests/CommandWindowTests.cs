@@ -12,7 +12,7 @@ namespace GMB编辑工具.Tests
         {
             using (ZipFile zip = new ZipFile(zipPath))
             {
-                return zip.Cast<ZipEntry>().Select(z => z.Name).OrderBy(n => n).ToArray();
+                return zip.Cast<ZipEntry>().Select(z => z.Name).OrderBy(n => n, System.StringComparer.Ordinal).ToArray();
             }
         }
 
@@ -40,13 +40,14 @@ namespace GMB编辑工具.Tests
         {
             using (MainWindow ui = new MainWindow())
             {
-                ui.LoadGmb(new MapFiles().Texture("floor.tga").Box("box01", -1000, -1000, 0, 1000, 1000, 1000, 0));
+                // The loaded GMB is packed once, whatever the case of its extension.
+                ui.LoadGmb(new MapFiles().Texture("floor.tga").Box("box01", -1000, -1000, 0, 1000, 1000, 1000, 0), "MAP.GMB");
                 ui.Command(3);
                 using (CandlePack pack = MainWindow.Opened<CandlePack>())
                 {
                     Priv.Get<Button>(pack, "BtnPack").PerformClick();
                 }
-                Assert.Equal(new[] { "map.des", "map.gmb", "map.pst" }, Entries(ui.Path("map.zip")));
+                Assert.Equal(new[] { "MAP.GMB", "MAP.des", "MAP.pst" }, Entries(ui.Path("MAP.zip")));
             }
         }
 
@@ -55,6 +56,7 @@ namespace GMB编辑工具.Tests
         {
             using (MainWindow ui = new MainWindow())
             {
+                ui.LoadGmb(new MapFiles().Texture("floor.tga").Box("box01", -1000, -1000, 0, 1000, 1000, 1000, 0));
                 string gmb = new MapFiles().Texture("blade.tga").Box("blade", -1, -2, 0, 1, 2, 30, 0).Write(ui.Path("w.gmb"));
                 ui.Command(4);
                 using (Form1.Weapon weapon = MainWindow.Opened<Form1.Weapon>())
@@ -69,6 +71,8 @@ namespace GMB编辑工具.Tests
                     Priv.Get<TextBox>(weapon, "TB_Factor").Text = "2";
                     Priv.Get<Button>(weapon, "BtnScale").PerformClick();
                 }
+                // The next save writes the weapon back to its own file, not over the map.
+                Assert.Equal(gmb, Form1.fileNameGMB);
                 Form1.TexturesNames.Clear();
                 Assert.True(new Form1.METEORMODEL().ReadGMBData(gmb));
                 Assert.Equal(new[] { "blade.tga" }, Form1.TexturesNames);

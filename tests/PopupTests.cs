@@ -28,7 +28,7 @@ namespace GMB编辑工具.Tests
         }
 
         [Fact]
-        public void ModelPopupFlowIsStoredIntoTheSelectedModelByCtrlN()
+        public void ModelPopupFlowIsStoredIntoTheSelectedModelByCtrlNAndNotIntoADummy()
         {
             using (MainWindow ui = new MainWindow())
             {
@@ -43,6 +43,13 @@ namespace GMB编辑工具.Tests
                 Assert.Equal(0.25f, MainWindow.Des(2, "TexX"));
                 Assert.Equal(-0.5f, MainWindow.Des(2, "TexY"));
                 Assert.Equal(0f, MainWindow.Des(1, "TexX"));
+
+                // The first dummy row follows the three models: Ctrl+N stores nothing for it.
+                Assert.StartsWith("★0->", ui.Get<ListBox>("ModelCheckedList").Items[3].ToString());
+                RightClick(ui, "ModelCheckedList", 3);
+                EditFlow(ui.Get<Form_Obj_Window>("FormObj"), 0.75m, 0.75m);
+                ui.Key(Keys.Control | Keys.N);
+                Assert.Equal(0f, Priv.Get(Priv.Get<System.Array>(typeof(Form1), "DesDummeyObjectsArr").GetValue(0), "TexX"));
             }
         }
 
