@@ -246,7 +246,7 @@ namespace GMB编辑工具
 
                 //创立流
 
-                TextReader tr = new StreamReader(new FileStream(pathE, FileMode.Open));
+                TextReader tr = new StreamReader(new FileStream(pathE, FileMode.Open, FileAccess.Read));
 
                 if (tr == null)
                 {

@@ -38,16 +38,15 @@ namespace GMB编辑工具
 				}
 				bool flag2 = false;
 				TextWriter textWriter = new StreamWriter(pathF);
-				// With no dummy objects the count is set to 2 to match the two default objects
-				// written below. This must happen before the header line that prints the count.
-				// Form1.DummeyObjectsCount is left at 2 afterwards.
+				// With no dummy objects the header counts 2, to match the two default objects
+				// written below. Form1.DummeyObjectsCount itself stays 0, so a second call
+				// writes the default objects again.
 				if (Form1.DummeyObjectsCount > 0)
 				{
 					flag2 = true;
 				}
 				else
 				{
-					Form1.DummeyObjectsCount = 2;
 					flag2 = false;
 				}
 				textWriter.WriteLine("# DES File Verification");
@@ -60,7 +59,7 @@ namespace GMB编辑工具
 				textWriter.WriteLine("# QQ: 10000000");
 				textWriter.WriteLine("# Limited Space : " + Form1.Bounds.name + "->  " + Form1.Bounds.xlen.ToString() + "x" + Form1.Bounds.ylen.ToString() + "x" + Form1.Bounds.zlen.ToString());
 				textWriter.WriteLine("");
-				textWriter.WriteLine("SceneObjects " + Form1.SceneObjectsCount.ToString() + " DummeyObjects " + Form1.DummeyObjectsCount.ToString());
+				textWriter.WriteLine("SceneObjects " + Form1.SceneObjectsCount.ToString() + " DummeyObjects " + (flag2 ? Form1.DummeyObjectsCount : 2).ToString());
 				for (int i = 0; i < Form1.SceneObjectsCount; i++)
 				{
 					textWriter.WriteLine("Object " + Form1.DesSceneObjectsArr[i].modname);
@@ -231,12 +230,12 @@ namespace GMB编辑工具
 		{
 			public static string GetType(string FILE_NAME)
 			{
-				// The file is opened for read and write, so a read-only file, or one locked by
-				// another process, makes this throw.
-				FileStream fs = new FileStream(FILE_NAME, FileMode.Open, FileAccess.ReadWrite);
-				string type = EncodingType.GetType(fs);
-				fs.Close();
-				return type;
+				// The file is opened for reading and closed again even when GetType throws. A
+				// file locked by another process makes this throw.
+				using (FileStream fs = new FileStream(FILE_NAME, FileMode.Open, FileAccess.Read))
+				{
+					return EncodingType.GetType(fs);
+				}
 			}
 
 			public static string GetType(FileStream fs)
@@ -247,24 +246,24 @@ namespace GMB编辑工具
 				int.TryParse(fs.Length.ToString(), out num);
 				byte[] bytes = r.ReadBytes(num);
 				// IsUTF8Bytes is tried first, so plain ASCII text and an empty file both report
-				// "UTF-8". The short-circuit means the empty case never indexes bytes. The UTF-16
-				// byte order marks fail IsUTF8Bytes and fall through to the checks below.
-				if (Form1.EncodingType.IsUTF8Bytes(bytes) || (bytes[0] == 239 && bytes[1] == 187 && bytes[2] == 191))
+				// "UTF-8". The short-circuit means the empty case never indexes bytes, and a mark
+				// is only compared when the file is long enough to hold it. The UTF-16 byte order
+				// marks fail IsUTF8Bytes and fall through to the checks below.
+				if (Form1.EncodingType.IsUTF8Bytes(bytes) || (bytes.Length >= 3 && bytes[0] == 239 && bytes[1] == 187 && bytes[2] == 191))
 				{
 					result = "UTF-8";
 				}
 				else
 				{
-					// Besides the FE FF mark, the third byte must be 0.
-					if (bytes[0] == 254 && bytes[1] == 255 && bytes[2] == 0)
+					// The FE FF mark.
+					if (bytes.Length >= 2 && bytes[0] == 254 && bytes[1] == 255)
 					{
 						result = "Unicode big endian";
 					}
 					else
 					{
-						// Besides the FF FE mark, the third byte must be 65. Anything else leaves
-						// "UnKnow".
-						if (bytes[0] == 255 && bytes[1] == 254 && bytes[2] == 65)
+						// The FF FE mark. Anything else leaves "UnKnow".
+						if (bytes.Length >= 2 && bytes[0] == 255 && bytes[1] == 254)
 						{
 							result = "Unicode";
 						}

@@ -1445,9 +1445,9 @@ namespace GMB编辑工具
                         if (modName.Length >= 3)
                         {
                             int tpType;
-                            // A third part with no digits leaves an empty string, and int.Parse
-                            // throws FormatException on it.
-                            tpType = int.Parse(System.Text.RegularExpressions.Regex.Replace(modName[2], @"[^0-9]+", ""));
+                            // A third part with no digits leaves an empty string, which gives 0,
+                            // so nothing is written for this teleporter.
+                            int.TryParse(System.Text.RegularExpressions.Regex.Replace(modName[2], @"[^0-9]+", ""), out tpType);
                             // Only numbers 1 to 99 produce an object, which keeps every name at
                             // two digits.
                             if (tpType > 0 && tpType < 100)//对应真实编码数据才有作用
@@ -1484,7 +1484,7 @@ namespace GMB编辑工具
                             int tpType;
                             // Same parsing and 1 to 99 range as the blue teleporter, with names
                             // D_tpED01 to D_tpED99.
-                            tpType = int.Parse(System.Text.RegularExpressions.Regex.Replace(modName[2], @"[^0-9]+", ""));
+                            int.TryParse(System.Text.RegularExpressions.Regex.Replace(modName[2], @"[^0-9]+", ""), out tpType);
                             if (tpType > 0 && tpType < 100)//对应真实编码数据才有作用
                             {
                                 if (tpType <= 9)

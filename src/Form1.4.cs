@@ -331,7 +331,7 @@ namespace GMB编辑工具
             // Reads with encoding detected from the byte-order mark. Expected layout: the
             // ConfigFlagBegin line, one skipped line, eight data lines, then the ConfigFlagEnd
             // line.
-            TextReader des = new StreamReader(new FileStream(pathI, FileMode.Open));
+            TextReader des = new StreamReader(new FileStream(pathI, FileMode.Open, FileAccess.Read));
             if (des == null)
             {
                 return false;
@@ -357,9 +357,9 @@ namespace GMB编辑工具
             des.ReadLine();
             for (int i = 0; i < str.Length; i++)
             {
-                // All eight data lines must be present. Past the end of the file, ReadLine returns
-                // null and Trim would throw.
-                str[i] = des.ReadLine();
+                // Past the end of the file, ReadLine returns null. The line is then taken as empty,
+                // and the missing ConfigFlagEnd below rejects the file.
+                str[i] = des.ReadLine() ?? "";
                 // The first token is a label and is dropped. For example, "Prefix real  ens"
                 // becomes "Prefix real ens", and the list gets [real, ens]. Replace only merges
                 // pairs of spaces, so a run of three or more spaces still leaves empty entries.
@@ -455,9 +455,10 @@ namespace GMB编辑工具
             {
                 return false;
             }
-            FileStream fs = new FileStream(desFilepath, FileMode.Open);
-            fs.Seek(1024, SeekOrigin.End);
-            if (new StreamReader(fs).ReadToEnd().Trim() != "}")
+            // Only the last 1024 bytes, or the whole of a shorter file, are read.
+            FileStream fs = new FileStream(desFilepath, FileMode.Open, FileAccess.Read);
+            fs.Seek(-(fs.Length < 1024 ? fs.Length : 1024), SeekOrigin.End);
+            if (!new StreamReader(fs).ReadToEnd().Trim().EndsWith("}"))
             {
                 fs.Close();
                 return false;
@@ -473,7 +474,7 @@ namespace GMB编辑工具
             byte[] bytes = new byte[fs.Length < 1024 ? fs.Length : 1024];
             fs.Seek(-bytes.Length, SeekOrigin.End);
             fs.Read(bytes, 0, bytes.Length);
-            string[] str = System.Text.Encoding.UTF8.GetString(bytes).Split(new string[] { "\\n" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] str = System.Text.Encoding.UTF8.GetString(bytes).Split(new string[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
             string lastLine = str[str.Length - 1];
             return lastLine;
         }
@@ -481,10 +482,10 @@ namespace GMB编辑工具
         public bool TextToWindow()
         {
             //转换点面信息
-            string pointsAll = VerticesCount < 1000 ? VerticesCount.ToString() : (VerticesCount / 1000).ToString() + ',' + (VerticesCount % 1000).ToString("000");
-            // Adds one thousands separator. For example, 12045 gives 12 and "045", producing
-            // "12,045". Only one comma is ever added, so 1234567 shows as "1234,567".
-            string facesAll = FacesCount < 1000 ? FacesCount.ToString() : (FacesCount / 1000).ToString() + ',' + (FacesCount % 1000).ToString("000");
+            string pointsAll = VerticesCount < 1000 ? VerticesCount.ToString() : VerticesCount.ToString("#,0");
+            // Adds thousands separators. For example, 12045 gives "12,045" and 1234567 gives
+            // "1,234,567".
+            string facesAll = FacesCount < 1000 ? FacesCount.ToString() : FacesCount.ToString("#,0");
             //显示数据
             TextBoxRead3.Text = "文件位置:" + fileNameGMB + "\r\n";
             TextBoxRead3.Text += "使用说明:" + fileConfig + "!\r\n";
@@ -524,13 +525,13 @@ namespace GMB编辑工具
         {
             int pos = 0;
             // The first four bytes, read as a little-endian Int32, must equal this fixed value. A
-            // file shorter than four bytes makes ReadInt32 throw EndOfStreamException.
+            // file shorter than four bytes is not a GMB.
             int vers = 1279544647;
             FileStream FileLoad = new FileStream(pathtemp, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             BinaryReader FileDataLoad = new BinaryReader(FileLoad);
             FileDataLoad.BaseStream.Position = pos;//0-4 
             ////////files header:MOD 
-            if (vers != FileDataLoad.ReadInt32())
+            if (FileLoad.Length < 4 || vers != FileDataLoad.ReadInt32())
             {
                 FileLoad.Close();
                 FileDataLoad.Close();
@@ -542,7 +543,7 @@ namespace GMB编辑工具
         }
         public bool IsGmcMod(string pathtemp)
         {
-            TextReader txtLoad = new StreamReader(new FileStream(pathtemp, System.IO.FileMode.Open));
+            TextReader txtLoad = new StreamReader(new FileStream(pathtemp, System.IO.FileMode.Open, System.IO.FileAccess.Read));
             //读取Textures标签
             int cnt = 0;
             string[] SceneStr;
@@ -607,9 +608,7 @@ namespace GMB编辑工具
             string pathgmc = fileNameGMB.Substring(0, fileNameGMB.Length - 3) + "gmc";
             if (CBGMC.Checked)
             {
-                MeteorMod.WriteGMC(pathgmc);
-                // doneFile is set only by the GMB step above. With GMB unchecked, it keeps its
-                // value from an earlier save.
+                doneFile = MeteorMod.WriteGMC(pathgmc);
                 if (doneFile)
                 {
                     TextBoxRead3.Text += "\r\nGMC成功生成!";

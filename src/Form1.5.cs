@@ -11,6 +11,10 @@ namespace GMB编辑工具
 	{
 		private void listBoxTextures_DoubleClick(object sender, EventArgs e)
 		{
+			if (this.checkedlistBoxTextures.SelectedIndex < 0)
+			{
+				return;
+			}
 			string CheckTextureName = Form1.TexturesNames[this.checkedlistBoxTextures.SelectedIndex];
 			for (int i = 0; i < this.checkedlistBoxShader.Items.Count; i++)
 			{
@@ -166,10 +170,11 @@ namespace GMB编辑工具
 			}
 			this.checkedlistBoxShader.SelectedIndex = ShaderNum;
 			this.TextEditSetData(ShaderNum);
-			// Scene objects are matched by TexIndex, not through their shader.
+			// Scene objects are matched by TexIndex, not through their shader. An object with no
+			// faces has no texture and is not listed.
 			for (int j = 0; j < Form1.SceneObjectsCount; j++)
 			{
-				if (Form1.SceneObjectsArr[j].TexIndex == TexNum)
+				if (Form1.SceneObjectsArr[j].TexIndex == TexNum && Form1.SceneObjectsArr[j].FacesNum > 0)
 				{
 					SceneNumList.Add(j);
 				}
@@ -191,9 +196,9 @@ namespace GMB编辑工具
 				this.TextBoxRead3.Text = "";
 				return false;
 			}
+			this.TextBoxRead3.Text = "";
 			for (int i = 0; i < ListAll.Count; i++)
 			{
-				this.TextBoxRead3.Text = "";
 				if (i == 0)
 				{
 					// The header line uses the shader of the first face of the first listed
@@ -202,6 +207,11 @@ namespace GMB编辑工具
 				}
 				this.TextBoxRead3.Text = this.TextBoxRead3.Text + "〖" + ListAll[i].ToString() + "〗→" + Form1.SceneObjectsArr[ListAll[i]].name + "\r\n";
 				int ShaderNum = Form1.SceneObjectsArr[ListAll[i]].FacesArr[0].shaderIndex;
+				// As in ShowObjInfoCLB, a first face with no material adds no shader lines.
+				if (ShaderNum < 0)
+				{
+					continue;
+				}
 				int TexNum = Form1.ShadersArr[ShaderNum].TextureArg0;
 				string TexChannel = Form1.ShadersArr[ShaderNum].TextureArg1;
 				string ShaderArgs = string.Concat(new string[]
@@ -222,7 +232,7 @@ namespace GMB编辑工具
 				textBoxRead2.Text = textBoxRead2.Text + "混合参数: " + ShaderArgs + "\r\n";
 				TextBox textBoxRead3 = this.TextBoxRead3;
 				textBoxRead3.Text = textBoxRead3.Text + "显示方式" + TwoSide + "\r\n";
-				if (Form1.SceneObjectsArr[ListAll[0]].FacesNum > 0)
+				if (Form1.SceneObjectsArr[ListAll[i]].FacesNum > 0)
 				{
 					this.TextBoxRead3.Text = this.TextBoxRead3.Text + "点数:" + Form1.SceneObjectsArr[ListAll[i]].VerticesNum.ToString() + "   " + "面数:" + Form1.SceneObjectsArr[ListAll[i]].FacesNum.ToString() + "\r\n";
 				}
@@ -367,12 +377,12 @@ namespace GMB编辑工具
 		{
 			// Stored upper-case so the later comparison is case-insensitive.
 			Form1.baoweiheName = this.TBBaoweiName.Text.ToUpper();
-			float MinX = 0f;
-			float MinY = 0f;
-			float MinZ = 0f;
-			float MaxX = 0f;
-			float MaxY = 0f;
-			float MaxZ = 0f;
+			float MinX = float.MaxValue;
+			float MinY = float.MaxValue;
+			float MinZ = float.MaxValue;
+			float MaxX = float.MinValue;
+			float MaxY = float.MinValue;
+			float MaxZ = float.MinValue;
 			for (int i = 0; i < Form1.SceneObjectsCount; i++)
 			{
 				// The match ignores case because both sides are upper-cased. Only the first scene

@@ -47,7 +47,7 @@ namespace GMB编辑工具
 				{
 					if (((cobfacetobox[i].point1.x - Bounds.beginx) % CutSize == 0f || (cobfacetobox[i].point1.y - Bounds.beginy) % CutSize == 0f ||
 						(cobfacetobox[i].point1.z - Bounds.beginz) % CutSize == 0f || (cobfacetobox[i].point8.x - Bounds.beginx) % CutSize == 0f ||
-						(cobfacetobox[i].point8.x - Bounds.beginx) % CutSize == 0f || (cobfacetobox[i].point8.x - Bounds.beginx) % CutSize == 0f))
+						(cobfacetobox[i].point8.y - Bounds.beginy) % CutSize == 0f || (cobfacetobox[i].point8.z - Bounds.beginz) % CutSize == 0f))
 					{
 						// A face whose low x edge lies exactly on a cell boundary touches the cell
 						// on both sides, so it also goes into column _xbegin - 1. For example,
@@ -248,6 +248,10 @@ namespace GMB编辑工具
 				if (_xe < 0) _xe = 0;
 				if (_ye < 0) _ye = 0;
 				if (_ze < 0) _ze = 0;
+				// A face reaching past the grid's upper bound ends the loops at the last cell.
+				if (_xe > Bounds.xnum) _xe = Bounds.xnum;
+				if (_ye > Bounds.ynum) _ye = Bounds.ynum;
+				if (_ze > Bounds.znum) _ze = Bounds.znum;
 				//按1米一分块法加载
 				for (int _k = _zb; _k < _ze + 1; _k++)
 				{
@@ -299,7 +303,8 @@ namespace GMB编辑工具
 								}
 
 								// These lines cap the indices at Bounds.xnum/ynum/znum by writing
-								// back into the loop counters.
+								// back into the loop counters. The loop ends are capped above, so
+								// the counters always lie within them.
 								_i = (_i < 0) ? 0 : _i;
 								_j = (_j < 0) ? 0 : _j;
 								_k = (_k < 0) ? 0 : _k;
@@ -332,18 +337,19 @@ namespace GMB编辑工具
 
 			int i = 0;
 
-			R = int.Parse(RedTextBox.Text);
-			G = int.Parse(GreenTextBox.Text);
-			B = int.Parse(BlueTextBox.Text);
-			A = int.Parse(AlphaTextBox.Text);
+			// An empty box, or one that holds no whole number, counts as 0.
+			int.TryParse(RedTextBox.Text, out R);
+			int.TryParse(GreenTextBox.Text, out G);
+			int.TryParse(BlueTextBox.Text, out B);
+			int.TryParse(AlphaTextBox.Text, out A);
 
-			R = (R > 255) ? 255 : R;
+			R = (R > 255) ? 255 : (R < 0 ? 0 : R);
 
-			G = (G > 255) ? 255 : G;
+			G = (G > 255) ? 255 : (G < 0 ? 0 : G);
 
-			B = (B > 255) ? 255 : B;
+			B = (B > 255) ? 255 : (B < 0 ? 0 : B);
 
-			A = (A > 255) ? 255 : A;
+			A = (A > 255) ? 255 : (A < 0 ? 0 : A);
 
 			for (int j = 0; j < SceneObjectsCount; ++j)
 			{
@@ -523,9 +529,9 @@ namespace GMB编辑工具
 
 			for (int index = 0; index < SceneObjectsCount; ++index)
 			{
-				// The length check uses the raw name, while the comparison uses the trimmed name
-				// in upper case.
-				if (SceneObjectsArr[index].name.Length < num)
+				// The length check and the comparison both use the trimmed name, the comparison in
+				// upper case.
+				if (SceneObjectsArr[index].name.Trim().Length < num)
 				{
 					ModelCheckedList.SetItemChecked(index, false);
 				}
@@ -572,7 +578,7 @@ namespace GMB编辑工具
 					length = prefix.Length;
 					// Models are only ever checked here, never unchecked. CLBSelNum then counts
 					// every checked model, including ones checked before this call.
-					if (SceneObjectsArr[index].name.Length >= length && String.Compare(SceneObjectsArr[index].name.Trim().Substring(0, length).ToUpper(), prefix) == 0)
+					if (SceneObjectsArr[index].name.Trim().Length >= length && String.Compare(SceneObjectsArr[index].name.Trim().Substring(0, length).ToUpper(), prefix) == 0)
 					{
 						ModelCheckedList.SetItemChecked(index, true);
 					}

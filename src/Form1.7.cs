@@ -86,7 +86,8 @@ namespace GMB编辑工具
             }
 
             int j, k;
-            int Alpha = int.Parse(TBAlpha.Text);
+            int Alpha;
+            int.TryParse(TBAlpha.Text, out Alpha);
 
             string str1;
 
@@ -494,14 +495,16 @@ namespace GMB编辑工具
             int num1 = 1;
 
             //设置模块材质
-            int cBegin = int.Parse(TBVerbegin.Text);
-            int cEnd = int.Parse(TBVerend.Text);
-            int ca_normal = int.Parse(TBAlpha.Text);
+            // An empty box, or one that holds no whole number, counts as 0.
+            int cBegin, cEnd, ca_normal;
+            int.TryParse(TBVerbegin.Text, out cBegin);
+            int.TryParse(TBVerend.Text, out cEnd);
+            int.TryParse(TBAlpha.Text, out ca_normal);
 
-            // Values are capped at 255; there is no lower cap.
-            cBegin = cBegin > 255 ? 255 : cBegin;
-            cEnd = cEnd > 255 ? 255 : cEnd;
-            ca_normal = ca_normal > 255 ? 255 : ca_normal;
+            // Values are kept within 0 to 255.
+            cBegin = cBegin > 255 ? 255 : (cBegin < 0 ? 0 : cBegin);
+            cEnd = cEnd > 255 ? 255 : (cEnd < 0 ? 0 : cEnd);
+            ca_normal = ca_normal > 255 ? 255 : (ca_normal < 0 ? 0 : ca_normal);
 
             if (this.CBVerColor.Checked)
             {
@@ -1031,8 +1034,10 @@ namespace GMB编辑工具
                     Thread.Sleep(15);
                 }
 
-                // ForceConfig below runs even when this read fails.
-                if (!ReadConfig(fileConfig))
+                // ForceConfig below runs even when this read fails, and the success message is
+                // shown only when it succeeds.
+                bool configRead = ReadConfig(fileConfig);
+                if (!configRead)
                 {
                     TextBoxRead3.Text += "配置读取失败!";
                 }
@@ -1042,7 +1047,10 @@ namespace GMB编辑工具
 
                 Thread.Sleep(30);
 
-                this.TextBoxRead3.Text = "\r\n\r\n\r\n配置数据成功读取!";
+                if (configRead)
+                {
+                    this.TextBoxRead3.Text = "\r\n\r\n\r\n配置数据成功读取!";
+                }
       
             }
             RealModNum = this.ModelCheckedList.Items.Count;

@@ -574,7 +574,7 @@ namespace GMB编辑工具
 				string mark1 = "";
 				// The des counts as complete only when its last non-blank trimmed line is "}";
 				// otherwise it is rebuilt.
-				System.IO.TextReader tReader = new System.IO.StreamReader(new System.IO.FileStream(fileNameDES, FileMode.Open));
+				System.IO.TextReader tReader = new System.IO.StreamReader(new System.IO.FileStream(fileNameDES, FileMode.Open, FileAccess.Read));
 				if (tReader != null)
 				{
 					while (tReader.Peek() != -1)
@@ -667,8 +667,12 @@ namespace GMB编辑工具
 
 			Font percentNum = new Font("Times New Roman", 11, System.Drawing.FontStyle.Regular);
 			PointF percentPoint = new PointF((float)(progressBar1.Width / 2 - 40), (float)(progressBar1.Height / 2 - 5));
-			// The text is drawn straight onto the bar, so the bar's next repaint erases it.
-			progressBar1.CreateGraphics().DrawString(percent, percentNum, Brushes.Red, percentPoint);
+			// The text is drawn straight onto the bar, so the bar's next repaint erases it. The
+			// graphics and the font are released after each step.
+			Graphics percentGraphics = progressBar1.CreateGraphics();
+			percentGraphics.DrawString(percent, percentNum, Brushes.Red, percentPoint);
+			percentGraphics.Dispose();
+			percentNum.Dispose();
 			//显示当前完成的百分数
 			progressBar1.Value = value;
 		}
@@ -1234,7 +1238,7 @@ namespace GMB编辑工具
 					// This is a case-insensitive prefix match. The first matching prefix wins, so
 					// each model is listed at most once. "ens" also matches names such as
 					// "enscr...".
-					if (SceneObjectsArr[i].name.Length >= len && string.Compare(SceneObjectsArr[i].name.Trim().Substring(0, len).ToUpper(), str1) == 0)
+					if (SceneObjectsArr[i].name.Trim().Length >= len && string.Compare(SceneObjectsArr[i].name.Trim().Substring(0, len).ToUpper(), str1) == 0)
 					{
 						SolidModList.Add(i);
 						break;
@@ -1268,7 +1272,7 @@ namespace GMB编辑工具
 				{
 					str1 = animat[j].Trim().ToUpper();
 					len = str1.Length;
-					if (SceneObjectsArr[i].name.Length >= len && string.Compare(SceneObjectsArr[i].name.Trim().Substring(0, len).ToUpper(), str1) == 0)
+					if (SceneObjectsArr[i].name.Trim().Length >= len && string.Compare(SceneObjectsArr[i].name.Trim().Substring(0, len).ToUpper(), str1) == 0)
 					{
 						AnimatModList.Add(i);
 						break;

@@ -77,7 +77,7 @@ namespace GMB编辑工具
             public bool ReadGMCData(string pathA)
             {
                 string[] strArray;
-                TextReader reader = new StreamReader(new FileStream(pathA, FileMode.Open));
+                TextReader reader = new StreamReader(new FileStream(pathA, FileMode.Open, FileAccess.Read));
                 string str = string.Empty;
                 // Every line before the first one whose leading token is "Textures" is skipped,
                 // which is how the '#' header lines written by WriteGMC are ignored. If no such
@@ -538,10 +538,10 @@ namespace GMB编辑工具
                     Form1.SceneObjectsArr[k].VerticesNum = num13;
                     Form1.SceneObjectsArr[k].FacesNum = num14;
                     Form1.SceneObjectsArrOLD[k].FacesNum = num14;
-                    // An object with no vertices or no faces reads nothing more from the stream
-                    // and keeps null arrays. The format therefore must hold no records for it, or
-                    // every later object would be misread.
-                    if ((Form1.SceneObjectsArr[k].VerticesNum >= 1) && (Form1.SceneObjectsArr[k].FacesNum >= 1))
+                    // An object with neither vertices nor faces reads nothing more from the stream
+                    // and keeps null arrays. One with vertices but no faces still has its vertex
+                    // records read, as WriteGMB writes them.
+                    if ((Form1.SceneObjectsArr[k].VerticesNum >= 1) || (Form1.SceneObjectsArr[k].FacesNum >= 1))
                     {
                         Form1.SceneObjectsArr[k].VerticesArr = new Vertice[Form1.SceneObjectsArr[k].VerticesNum];
                         Form1.SceneObjectsArr[k].FacesArr = new Face[Form1.SceneObjectsArr[k].FacesNum];
@@ -595,7 +595,7 @@ namespace GMB编辑工具
                         }
                         // A first-face shader index below -1 marks the object as empty. A value of
                         // exactly -1 does not.
-                        if (Form1.SceneObjectsArr[k].FacesArr[0].shaderIndex < -1)
+                        if (Form1.SceneObjectsArr[k].FacesNum >= 1 && Form1.SceneObjectsArr[k].FacesArr[0].shaderIndex < -1)
                         {
                             Form1.EmptyModList.Add(k);
                         }

@@ -174,7 +174,7 @@ namespace GMB编辑工具
             // Manifest resource names are the default namespace, the folder path with dots, and
             // the file name. Moving or renaming the skin files changes the name, and
             // GetManifestResourceStream then returns null.
-            skin.SkinStream = System.Reflection.Assembly.GetEntryAssembly().GetManifestResourceStream("GMB编辑工具.libs.Skins." + UI[0] + ".ssk");
+            skin.SkinStream = System.Reflection.Assembly.GetEntryAssembly().GetManifestResourceStream("GMB编辑工具.libs.Skins." + UI[r] + ".ssk");
             skin.SkinAllForm = true;
             skin.Active = true;//载入UI
         }

@@ -45,10 +45,10 @@ namespace GMB编辑工具
         public static int MoveNum_multiple = 1;//移动的像素
         public static int ZoomNum_multiple = 1;//窗口级别
         /// <summary>
-        /// calculate divides by this, so it must be at least 1 before any redraw; the zoom buttons
-        /// keep it between 1 and 1000.
+        /// calculate divides by this, so it starts at 1 for a redraw before any map data; the zoom
+        /// buttons keep it between 1 and 1000.
         /// </summary>
-        public static int multiple = 0;
+        public static int multiple = 1;
         public static int BeginX = 0;
         public static int BeginY = 0;
         public static int BeginZ = 0;
@@ -96,9 +96,10 @@ namespace GMB编辑工具
             EndY = (int)float.Parse(pos[4]);
             EndZ = (int)float.Parse(pos[5]);
 
-            // Integer division: a difference of 5000 over the 888-pixel height gives 5; anything
-            // under 888 gives 0 and is raised to 1.
-            multiple = (EndX - BeginY) / pictureBox1.Height;//缩放级别
+            // Integer division of the X extent, which the top view draws vertically: a difference
+            // of 5000 over the 888-pixel height gives 5; anything under 888 gives 0 and is raised
+            // to 1.
+            multiple = (EndX - BeginX) / pictureBox1.Height;//缩放级别
             if (multiple < 1)
             {
                 multiple = 1;
@@ -129,6 +130,7 @@ namespace GMB编辑工具
             Pen p = new Pen(Color.Red);
             SolidBrush mySliBrush = new SolidBrush(System.Drawing.Color.LightSteelBlue);
             Graphics img1 = this.CreateGraphics();
+            img1.Dispose();
             img1 = Graphics.FromImage(bmp);
             Graphics img2 = Graphics.FromImage(bmp);
             Graphics img3 = Graphics.FromImage(bmp);
@@ -224,13 +226,22 @@ namespace GMB编辑工具
                             bmp.SetPixel(pt.X, pt.Y, Color.Black);
                             break;
                         case 4://显示连线
-                            img2.DrawLine(p, new Point((int)hold_poltx, (int)hold_polty), new Point((int)poltx, (int)polty));//画线
+                            // The first drawn point has no previous point to join.
+                            if (hold_poltx != 0.0001f)
+                            {
+                                img2.DrawLine(p, new Point((int)hold_poltx, (int)hold_polty), new Point((int)poltx, (int)polty));//画线
+                            }
                             break;
                     }
                 }
             }
 
+            // The previous picture and this redraw's pens, brush and graphics are released.
+            Image oldImage = pictureBox1.Image;
             pictureBox1.Image = bmp;
+            if (oldImage != null) oldImage.Dispose();
+            p.Dispose(); p2.Dispose(); p3.Dispose(); mySliBrush.Dispose();
+            img1.Dispose(); img2.Dispose(); img3.Dispose();
 
             return true;
         }
@@ -359,6 +370,11 @@ namespace GMB编辑工具
         /// </summary>
         private void pictureBox1_MouseUp(object sender, MouseEventArgs e)
         {
+            // Only a left-button drag moves the view, as only it records a start point.
+            if (e.Button != MouseButtons.Left)
+            {
+                return;
+            }
             if (e.Button == MouseButtons.Left) //如果是左键按下    
             {
                 newx = e.X;

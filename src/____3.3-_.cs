@@ -54,7 +54,7 @@ namespace GMB编辑工具
 				{
 					str00 = listname[i].Trim().ToUpper();
 					len = str00.Length;
-					if (SceneObjectsArr[j].name.Length>=len && string.Compare(SceneObjectsArr[j].name.Trim().Substring(0,len).ToUpper(),str00)==0) 
+					if (SceneObjectsArr[j].name.Trim().Length>=len && string.Compare(SceneObjectsArr[j].name.Trim().Substring(0,len).ToUpper(),str00)==0) 
 					{
 						// A name with no '_' is skipped. Only the second '_'-separated field is
 						// read, so "effect_3_x" gives 3.
@@ -63,8 +63,9 @@ namespace GMB编辑工具
 						{
 							break;
 						}
-						// int.Parse throws on a non-numeric field, which aborts the whole scan.
-						n = int.Parse(rgbData[1]);
+						// A non-numeric field gives 0, an effect number that no entry of
+						// EffectList takes.
+						int.TryParse(rgbData[1], out n);
 						// Packs the effect number times 100000 plus the object index: "effect_3"
 						// on object 12 gives 300012. This only decodes correctly while the object
 						// index is below 100000.
@@ -256,10 +257,9 @@ namespace GMB编辑工具
 				this.CBFilter.Enabled = true;
 				this.CBAutoSet.Enabled = true;
 			}
-			// Inserts only one thousands separator: 12345 gives "12,345", and 1234567 gives
-			// "1234,567".
-			str001 = (VerticesCount < 1000) ? VerticesCount.ToString() : ((VerticesCount / 1000).ToString() + "," + (VerticesCount % 1000).ToString("000"));
-			str002 = (FacesCount < 1000) ? FacesCount.ToString() : ((FacesCount / 1000).ToString() + "," + (FacesCount % 1000).ToString("000"));
+			// Inserts thousands separators: 12345 gives "12,345", and 1234567 gives "1,234,567".
+			str001 = (VerticesCount < 1000) ? VerticesCount.ToString() : VerticesCount.ToString("#,0");
+			str002 = (FacesCount < 1000) ? FacesCount.ToString() : FacesCount.ToString("#,0");
 			TextBox textBox = this.TextBoxRead3;
 			textBox.Text = textBox.Text + "场景模数:" + SceneObjectsCount.ToString() + " 道具数:" + DummeyObjectsCount.ToString();
 			textBox = this.TextBoxRead3;
@@ -393,6 +393,11 @@ namespace GMB编辑工具
 			// swapped for "gmc".
 			fileNameGMC=fileNameGMB.Substring(0,fileNameGMB.Length-3)+"gmc";
 			doneFile=MeteorMod.WriteGMC(fileNameGMC);
+			if (!doneFile) 
+			{
+				MessageBox.Show("转换失败!");
+				return false;
+			}	
 			TextBoxRead3.Text+="位置: "+fileNameGMC+"\r\n";
 			return true;
 		}
@@ -548,13 +553,17 @@ namespace GMB编辑工具
 
 					
 				case 5://gmb转gmc
-					GmbToGmc();
-					TextBoxRead3.Text+="GMB转换GMC成功!";
+					if (GmbToGmc())
+					{
+						TextBoxRead3.Text+="GMB转换GMC成功!";
+					}
 					break;
 					
 				case 6://gmc转gmb
-					GmcToGmb();
-					TextBoxRead3.Text+="GMC成功生成转换GMB!";
+					if (GmcToGmb())
+					{
+						TextBoxRead3.Text+="GMC成功生成转换GMB!";
+					}
 					break;		
 					
 				case 7:

@@ -83,6 +83,23 @@ namespace GMB编辑工具.Tests
         }
 
         [Fact]
+        public void SelectingATextureListsEveryModelThatUsesIt()
+        {
+            using (MainWindow ui = new MainWindow())
+            {
+                ui.LoadGmb(Room());
+                CheckedListBox textures = ui.Get<CheckedListBox>("checkedlistBoxTextures");
+                textures.SelectedIndex = -1;
+                // A double click with no texture selected does nothing.
+                Priv.Call(ui.Form, "listBoxTextures_DoubleClick", textures, EventArgs.Empty);
+                textures.SelectedIndex = 0;
+                Assert.StartsWith("统计: 2个模型", ui.Text);
+                Assert.Contains("〖0〗→box01", ui.Text);
+                Assert.Contains("〖1〗→realfloor", ui.Text);
+            }
+        }
+
+        [Fact]
         public void LoadButtonListsTheTexturesLeftAfterRemovingRepeats()
         {
             using (MainWindow ui = new MainWindow())
@@ -113,6 +130,11 @@ namespace GMB编辑工具.Tests
                 ui.Check("CBColor", true);
                 Assert.Equal(new object[] { 10, 20, 30, 40 }, new[] { "c1", "c2", "c3", "c4" }.Select(c => Vertex(1, 3, c)));
                 Assert.Equal(255, Vertex(0, 0, "c1"));
+
+                // A cleared box counts as 0: the ramp starts at 0 and its first vertex is red 1.
+                ui.Get<TextBox>("TBVerbegin").Text = "";
+                ui.Check("CBVerColor", true);
+                Assert.Equal(new object[] { 1, 0, 0, 255 }, new[] { "c1", "c2", "c3", "c4" }.Select(c => Vertex(0, 0, c)));
             }
         }
 
@@ -126,6 +148,21 @@ namespace GMB编辑工具.Tests
                 Assert.Contains("自动设置数据完成", ui.Text);
                 Assert.Equal(0.025f, MainWindow.Des(3, "TexX"));
                 Assert.Equal(-0.012f, MainWindow.Des(3, "TexY"));
+            }
+        }
+
+        [Fact]
+        public void ModelNamesPaddedWithSpacesAreSearchedAndForcedIntoTheCob()
+        {
+            using (MainWindow ui = new MainWindow())
+            {
+                ui.LoadGmb(Room().Quad("re  ", -500, -500, 200, 500, 500, 200, 0));
+                CheckedListBox models = ui.Get<CheckedListBox>("ModelCheckedList");
+                ui.Get<TextBox>("TBIndex").Text = "REA";
+                Assert.Equal(new[] { 1 }, models.CheckedIndices.Cast<int>());
+                ui.Check("CBAutoSet", true);
+                Assert.Contains("自动设置数据完成", ui.Text);
+                Assert.True(models.GetItemChecked(1));
             }
         }
 
@@ -158,6 +195,12 @@ namespace GMB编辑工具.Tests
                 {
                     Assert.Contains(line, pipe);
                 }
+
+                // A file that is not a config is rewritten as a new one, and the failure stays shown.
+                File.WriteAllText(ui.Path("map.fzj"), "not a config");
+                ui.Check("CBConfig", false);
+                ui.Check("CBConfig", true);
+                Assert.Contains("配置读取失败", ui.Text);
             }
         }
 
@@ -188,6 +231,19 @@ namespace GMB编辑工具.Tests
                     Priv.Get<ComboBox>(view, "CBPic_PicView").SelectedIndex = 1;
                     Assert.Equal(4, BlackPixels(view));
                 }
+                // On a fresh start, a map with no vertices still opens the window.
+                typeof(ModViewWindow).TypeInitializer.Invoke(null, null);
+                ui.LoadGmb(new MapFiles().Texture("floor.tga").Object("box01", new float[0], new int[0]));
+                ui.Command(1);
+                using (ModViewWindow view = MainWindow.Opened<ModViewWindow>())
+                {
+                    Assert.NotNull(Priv.Get<PictureBox>(view, "pictureBox1").Image);
+                }
+                // The zoom comes from the X extent alone, 200 here, however far Y begins.
+                ui.LoadGmb(new MapFiles().Texture("floor.tga").Box("box01", -100, -9000, -1200, 100, 0, -1000, 0));
+                ui.Command(1);
+                MainWindow.Opened<ModViewWindow>().Dispose();
+                Assert.Equal(1, ModViewWindow.multiple);
             }
         }
     }

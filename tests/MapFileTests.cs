@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -196,6 +198,93 @@ namespace GMB编辑工具.Tests
                 Assert.InRange(z, 100f, 600f);
                 ui.Save("CobCheckBox");
                 Assert.True(CobCells(ui.Path("map.cob")).ContainsKey(0));
+            }
+        }
+
+        [Fact]
+        public void DesIsCheckedByItsLastLineAndSavedTwiceWithoutDummiesKeepsTheDefaultObjects()
+        {
+            using (MainWindow ui = new MainWindow())
+            {
+                // A teleporter or an effect whose number part holds no digit gets no object; a
+                // teleporter with a number does.
+                MapFiles map = Room().Object("em_im191_blue", new float[] { 0, 0, 200, 10, 0, 200, 0, 10, 200 }, new[] { 0, 0, 1, 2 })
+                    .Object("em_im191_p07", new float[] { 0, 0, 300, 10, 0, 300, 0, 10, 300 }, new[] { 0, 0, 1, 2 })
+                    .Quad("effect_fire", -10, -10, 400, 10, 10, 400, 0);
+                ui.LoadGmb(map);
+                string des = ui.Path("map.des");
+                Assert.Contains("Object D_tpEC07", File.ReadAllText(des));
+                Assert.True((bool)Priv.Call(ui.Form, "CheckDes", des));
+                using (FileStream fs = File.OpenRead(des))
+                {
+                    Assert.Equal("}", ((string)Priv.Call(ui.Form, "GetLastLine", fs)).Trim());
+                }
+
+                File.WriteAllLines(des, File.ReadAllLines(des).Select(l => l.StartsWith("SceneObjects") ? "SceneObjects 6 DummeyObjects 0" : l));
+                ui.LoadGmb(map);
+                Assert.Equal(6, ui.Get<CheckedListBox>("ModelCheckedList").Items.Count);
+                ui.Save("CBDES");
+                ui.Save("CBDES");
+                string[] lines = File.ReadAllLines(des);
+                Assert.Contains("SceneObjects 6 DummeyObjects 2", lines);
+                Assert.Equal(new[] { "Object D_BBox01", "Object D_user01" }, lines.Where(l => l.StartsWith("Object D_")).ToArray());
+            }
+        }
+
+        [Fact]
+        public void ObjectWithVerticesButNoFacesIsReadListedAndSavedWithTheMap()
+        {
+            using (MainWindow ui = new MainWindow())
+            {
+                ui.LoadGmb(Room().Object("helper", new float[] { 0, 0, 500, 10, 0, 500 }, new int[0]).Quad("realtop", -500, -500, 900, 500, 500, 900, 0));
+                Assert.EndsWith("realtop", ui.Get<CheckedListBox>("ModelCheckedList").Items[4].ToString());
+                // Without faces it has no texture, so selecting texture 0 leaves it out.
+                CheckedListBox textures = ui.Get<CheckedListBox>("checkedlistBoxTextures");
+                textures.SelectedIndex = -1;
+                textures.SelectedIndex = 0;
+                Assert.DoesNotContain("→helper", ui.Text);
+                ui.Save("GmbCheckBox");
+                Assert.True(new Form1.METEORMODEL().ReadGMBData(ui.Path("map.gmb")));
+                Array objects = Priv.Get<Array>(typeof(Form1), "SceneObjectsArr");
+                Assert.Equal(2, ((Array)Priv.Get(objects.GetValue(3), "VerticesArr")).Length);
+                Assert.Equal("realtop", Priv.Get(objects.GetValue(4), "name"));
+            }
+        }
+
+        [Fact]
+        public void EncodingIsToldByTheByteOrderMarkWhateverFollowsIt()
+        {
+            using (MainWindow ui = new MainWindow())
+            {
+                MethodInfo getType = typeof(Form1).GetNestedType("EncodingType", BindingFlags.NonPublic)
+                    .GetMethod("GetType", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(string) }, null);
+                string path = ui.Path("text.txt");
+                foreach (object[] c in new[] { new object[] { "Unicode", Encoding.Unicode }, new object[] { "Unicode big endian", Encoding.BigEndianUnicode } })
+                {
+                    File.WriteAllText(path, "中文", (Encoding)c[1]);
+                    Assert.Equal(c[0], getType.Invoke(null, new object[] { path }));
+                }
+                File.WriteAllBytes(path, new byte[] { 0xFF, 0xFE });
+                Assert.Equal("Unicode", getType.Invoke(null, new object[] { path }));
+                File.WriteAllBytes(path, new byte[] { 0xFF });
+                Assert.Equal("UnKnow", getType.Invoke(null, new object[] { path }));
+            }
+        }
+
+        [Fact]
+        public void BoundingModelByNameAndFacesPastTheGridKeepToTheirOwnExtent()
+        {
+            using (MainWindow ui = new MainWindow())
+            {
+                ui.LoadGmb(new MapFiles().Texture("floor.tga").Box("box01", -1000, -1000, 500, 1000, 1000, 1500, 0)
+                    .Quad("realfloor", -500, -500, 600, 500, 500, 600, 0).Quad("realtower", -500, 0, 1400, 500, 0, 2500, 0));
+                ui.Save("CobCheckBox");
+                Assert.True(Task.Run(() => Priv.Call(ui.Form, "FaceToSafe")).Wait(10000), "FaceToSafe ends");
+
+                ui.Get<TextBox>("TBBaoweiName").Text = "box01";
+                Assert.True((bool)Priv.Call(ui.Form, "GetbaoweiheInfo"));
+                object bounds = Priv.Get(typeof(Form1), "Bounds");
+                Assert.Equal(new object[] { -1000f, 500f, 1000f, 1500f }, new[] { "beginx", "beginz", "endx", "endz" }.Select(f => Priv.Get(bounds, f)));
             }
         }
     }
