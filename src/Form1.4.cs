@@ -482,10 +482,10 @@ namespace GMB编辑工具
         public bool TextToWindow()
         {
             //转换点面信息
-            string pointsAll = VerticesCount < 1000 ? VerticesCount.ToString() : VerticesCount.ToString("#,0");
+            string pointsAll = VerticesCount.ToString("#,0");
             // Adds thousands separators. For example, 12045 gives "12,045" and 1234567 gives
             // "1,234,567".
-            string facesAll = FacesCount < 1000 ? FacesCount.ToString() : FacesCount.ToString("#,0");
+            string facesAll = FacesCount.ToString("#,0");
             //显示数据
             TextBoxRead3.Text = "文件位置:" + fileNameGMB + "\r\n";
             TextBoxRead3.Text += "使用说明:" + fileConfig + "!\r\n";

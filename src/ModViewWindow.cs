@@ -370,15 +370,15 @@ namespace GMB编辑工具
         /// </summary>
         private void pictureBox1_MouseUp(object sender, MouseEventArgs e)
         {
-            // Only a left-button drag moves the view, as only it records a start point.
-            if (e.Button != MouseButtons.Left)
-            {
-                return;
-            }
             if (e.Button == MouseButtons.Left) //如果是左键按下    
             {
                 newx = e.X;
                 newy = e.Y;
+            }
+            else
+            {
+                // Only a left-button drag moves the view, as only it records a start point.
+                return;
             }
             // The drag distance in pixels is scaled by the step: a 50-pixel drag with step 2 moves
             // the offset by 100.

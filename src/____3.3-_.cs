@@ -258,8 +258,8 @@ namespace GMB编辑工具
 				this.CBAutoSet.Enabled = true;
 			}
 			// Inserts thousands separators: 12345 gives "12,345", and 1234567 gives "1,234,567".
-			str001 = (VerticesCount < 1000) ? VerticesCount.ToString() : VerticesCount.ToString("#,0");
-			str002 = (FacesCount < 1000) ? FacesCount.ToString() : FacesCount.ToString("#,0");
+			str001 = VerticesCount.ToString("#,0");
+			str002 = FacesCount.ToString("#,0");
 			TextBox textBox = this.TextBoxRead3;
 			textBox.Text = textBox.Text + "场景模数:" + SceneObjectsCount.ToString() + " 道具数:" + DummeyObjectsCount.ToString();
 			textBox = this.TextBoxRead3;
