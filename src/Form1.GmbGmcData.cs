@@ -1,7 +1,7 @@
 namespace GMB编辑工具
 {
     using ICSharpCode.SharpZipLib.Zip;
-    using IrisSkin4;
+    using Sunisoft.IrisSkin;
     using System;
     using System.Collections.Generic;
     using System.IO;

@@ -2,10 +2,6 @@
 // Form1 sets and draws nothing: the windows keep the plain Windows Forms look.
 using System.IO;
 
-namespace IrisSkin4
-{
-}
-
 namespace Sunisoft.IrisSkin
 {
     public class SkinEngine
