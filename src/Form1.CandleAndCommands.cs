@@ -20,18 +20,18 @@ namespace GMB编辑工具
 			{
 				return false;
 			}
-			int num = -1;			
+			int objectIndex = -1;			
 			for (int i = 0; i < AnimatModList.Count; i++) 
 			{
 				// The index is used without a range check, so every entry must be below the length
 				// of DesSceneObjectsArr.
-				num=AnimatModList[i];
-				DesSceneObjectsArr[num].CustomFlag = true;
-				DesSceneObjectsArr[num].animation ="sin";
-				DesSceneObjectsArr[num].deformref ="xyz";
-				DesSceneObjectsArr[num].deformsize =".615";
-				DesSceneObjectsArr[num].deformfreq =".107";
-				DesSceneObjectsArr[num].deformrange =".571";
+				objectIndex=AnimatModList[i];
+				DesSceneObjectsArr[objectIndex].CustomFlag = true;
+				DesSceneObjectsArr[objectIndex].animation ="sin";
+				DesSceneObjectsArr[objectIndex].deformref ="xyz";
+				DesSceneObjectsArr[objectIndex].deformsize =".615";
+				DesSceneObjectsArr[objectIndex].deformfreq =".107";
+				DesSceneObjectsArr[objectIndex].deformrange =".571";
 			}		
 			return true;
 		}
@@ -42,7 +42,7 @@ namespace GMB编辑工具
 		/// </summary>
 		public bool GetEffectList()
 		{
-			string str00;
+			string prefix;
 			int len = 0;
 			string[] listname ={"effect"};
 			string[] rgbData;
@@ -52,9 +52,9 @@ namespace GMB编辑工具
 			{
 				for (int i = 0; i < listname.Length; i++) 
 				{
-					str00 = listname[i].Trim().ToUpper();
-					len = str00.Length;
-					if (SceneObjectsArr[j].name.Trim().Length>=len && string.Compare(SceneObjectsArr[j].name.Trim().Substring(0,len).ToUpper(),str00)==0) 
+					prefix = listname[i].Trim().ToUpper();
+					len = prefix.Length;
+					if (SceneObjectsArr[j].name.Trim().Length>=len && string.Compare(SceneObjectsArr[j].name.Trim().Substring(0,len).ToUpper(),prefix)==0) 
 					{
 						// A name with no '_' is skipped. Only the second '_'-separated field is
 						// read, so "effect_3_x" gives 3.
@@ -81,18 +81,18 @@ namespace GMB编辑工具
 		public bool SetEffectList()
 		{
 			if (EffectModList.Count==0) {return false;}
-			int bais = -1;
-			int index = -1;
+			int objectIndex = -1;
+			int effectIndex = -1;
 			for (int i = 0; i < EffectModList.Count; i++) 
 			{
 				// Unpacks GetEffectList's value: 300012 gives object 12 and effect 3-1=2. The
 				// effect number is 1-based against EffectList, so 0 is dropped by the range check.
-				bais = EffectModList[i]%100000;
-				index = EffectModList[i]/100000-1;
-				if (bais>=0 && bais<SceneObjectsCount && index>=0 && index<EffectList.Length) 
+				objectIndex = EffectModList[i]%100000;
+				effectIndex = EffectModList[i]/100000-1;
+				if (objectIndex>=0 && objectIndex<SceneObjectsCount && effectIndex>=0 && effectIndex<EffectList.Length) 
 				{
-					DesSceneObjectsArr[bais].CustomFlag = true;
-					DesSceneObjectsArr[bais].effect = EffectList[index];
+					DesSceneObjectsArr[objectIndex].CustomFlag = true;
+					DesSceneObjectsArr[objectIndex].effect = EffectList[effectIndex];
 				}
 			}
 			return true;
@@ -148,8 +148,8 @@ namespace GMB编辑工具
 		{
 			TextBoxRead3.Text="";
 			GetSafeBoxPoint();
-			string str001;
-			string str002;
+			string verticesText;
+			string facesText;
 			#endregion
 
 			//如果检查状态为真
@@ -161,39 +161,39 @@ namespace GMB编辑工具
 					return;
 				}
 				//设置3个字符串
-				string str0 = fileNameGMB.Substring(0, fileNameGMB.Length - 3) + "des";
+				string desPath = fileNameGMB.Substring(0, fileNameGMB.Length - 3) + "des";
 				// Each path replaces the last three characters of the GMB path, so this assumes a
 				// three-letter extension.
-				string str2 = fileNameGMB.Substring(0, fileNameGMB.Length - 3) + "pst";
-				string str3 = fileNameGMB.Substring(0, fileNameGMB.Length - 3) + "cob";
+				string pstPath = fileNameGMB.Substring(0, fileNameGMB.Length - 3) + "pst";
+				string cobPath = fileNameGMB.Substring(0, fileNameGMB.Length - 3) + "cob";
 				//如果文件存在,则删除
-				if (File.Exists(str0))
+				if (File.Exists(desPath))
 				{
 					// The old des, pst and cob files are deleted first so that CreateDes and
 					// WritePST start from scratch before the DES is read back.
-					File.Delete(str0);
+					File.Delete(desPath);
 				}
 				//如果文件存在,则删除
-				if (File.Exists(str2))
+				if (File.Exists(pstPath))
 				{
-					File.Delete(str2);
+					File.Delete(pstPath);
 				}
 				//如果文件存在,则删除
-				if (File.Exists(str3))
+				if (File.Exists(cobPath))
 				{
-					File.Delete(str3);
+					File.Delete(cobPath);
 				}
 				//清空des文件数据
 				Array.Clear(DesSceneObjectsArr, 0, DesSceneObjectsArr.Length);
 				#region
 				//创建des文件数据
-				CreateDes(str0);
+				CreateDes(desPath);
 				//创建PST文件数据
-				WritePST(str2);				
+				WritePST(pstPath);				
 				TexturesFlush();
 				
 				//读取des文件数据,
-				MeteorDes.ReadDES(str0);
+				MeteorDes.ReadDES(desPath);
 				SetSafeOp();
 				//烛火半成品(未完成的数据列表),显示在前台数据
 				ListBoxDisplay();
@@ -258,14 +258,14 @@ namespace GMB编辑工具
 				this.CBAutoSet.Enabled = true;
 			}
 			// Inserts thousands separators: 12345 gives "12,345", and 1234567 gives "1,234,567".
-			str001 = VerticesCount.ToString("#,0");
-			str002 = FacesCount.ToString("#,0");
+			verticesText = VerticesCount.ToString("#,0");
+			facesText = FacesCount.ToString("#,0");
 			TextBox textBox = this.TextBoxRead3;
 			textBox.Text = textBox.Text + "场景模数:" + SceneObjectsCount.ToString() + " 道具数:" + DummeyObjectsCount.ToString();
 			textBox = this.TextBoxRead3;
 			textBox.Text = textBox.Text + "\r\n材质数:" + ShaderCount.ToString() + " 贴图数:" + TexturesCount.ToString();
 			textBox = this.TextBoxRead3;
-			textBox.Text = textBox.Text + "\r\n点总数: 【" + str001 + "】\r\n面总数: 【" + str002 + "】\r\n";
+			textBox.Text = textBox.Text + "\r\n点总数: 【" + verticesText + "】\r\n面总数: 【" + facesText + "】\r\n";
 			// Outside candle mode CLBSelNum is not reset, so this shows its last value.
 			RealModNum=CLBSelNum;
 			TextBox textBoxMod = this.TextBoxRead3;
@@ -303,7 +303,7 @@ namespace GMB编辑工具
 		
 		public bool MaxCopyCandle()
 		{
-			string str1=Directory.GetCurrentDirectory();
+			string currentDir=Directory.GetCurrentDirectory();
 			// Texture files are copied from the MAX file's folder into the current working
 			// directory. Same-named files there are replaced.
 			if (!Directory.Exists(fileNameMAXLevel)) 
@@ -320,18 +320,17 @@ namespace GMB编辑工具
 				{ 
 					FileInfo fi=(FileInfo)fsi;
 					// The extension is upper-cased, so matching ignores case.
-					string str2=Path.GetExtension(fi.FullName).ToUpper(); 
-					string str3=Path.GetFileNameWithoutExtension(fi.FullName); 
-					if (str2==".TGA" || 
-					    str2==".JPG" || 
-					    str2==".BMP" || 
-					    str2==".IFL" || 
-					    str2==".DDS" ) 
+					string extension=Path.GetExtension(fi.FullName).ToUpper(); 
+					if (extension==".TGA" || 
+					    extension==".JPG" || 
+					    extension==".BMP" || 
+					    extension==".IFL" || 
+					    extension==".DDS" ) 
 					{
-						if (File.Exists(str1+"\\"+""+fi.Name)) {
-							File.Delete(str1+"\\"+""+fi.Name);
+						if (File.Exists(currentDir+"\\"+fi.Name)) {
+							File.Delete(currentDir+"\\"+fi.Name);
 						}
-						File.Copy(fi.FullName,str1+"\\"+""+fi.Name);
+						File.Copy(fi.FullName,currentDir+"\\"+fi.Name);
 					}
 				}    
 			}

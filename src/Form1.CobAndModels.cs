@@ -525,20 +525,20 @@ namespace GMB编辑工具
 			List<int> VisibleModel = new List<int>();
 
 			String ModelIndexStr = TBIndex.Text.Trim().ToUpper();
-			int num = ModelIndexStr.Length;
+			int prefixLength = ModelIndexStr.Length;
 
 			for (int index = 0; index < SceneObjectsCount; ++index)
 			{
 				// The length check and the comparison both use the trimmed name, the comparison in
 				// upper case.
-				if (SceneObjectsArr[index].name.Trim().Length < num)
+				if (SceneObjectsArr[index].name.Trim().Length < prefixLength)
 				{
 					ModelCheckedList.SetItemChecked(index, false);
 				}
-				else if (String.Compare(SceneObjectsArr[index].name.Trim().Substring(0, num).ToUpper(), ModelIndexStr) == 0)
+				else if (String.Compare(SceneObjectsArr[index].name.Trim().Substring(0, prefixLength).ToUpper(), ModelIndexStr) == 0)
 				{
 					// Empty text matches every model but checks none.
-					if (num >= 1)
+					if (prefixLength >= 1)
 					{
 						ModelCheckedList.SetItemChecked(index, true);
 						VisibleModel.Add(index);

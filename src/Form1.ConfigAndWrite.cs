@@ -569,7 +569,7 @@ namespace GMB编辑工具
         private void BtnChangeData_Click(object sender, EventArgs e)
         {
             TextBoxRead3.Text = "";
-            int temp = checkedlistBoxShader.SelectedIndex;
+            int shaderIndex = checkedlistBoxShader.SelectedIndex;
             // -1 means the edit was not applied, so nothing is recorded.
             if (-1 == TextEditReadData(checkedlistBoxShader.SelectedIndex))
             {
@@ -579,7 +579,7 @@ namespace GMB编辑工具
             // 2 5". It is cleared at the start of each save.
             str += " ";
             str += checkedlistBoxShader.SelectedIndex.ToString();
-            TextBoxRead3.Text ="\r\n" + TexturesNames[ShadersArr[temp].TextureArg0] + "->已经录入";
+            TextBoxRead3.Text ="\r\n" + TexturesNames[ShadersArr[shaderIndex].TextureArg0] + "->已经录入";
         }
         //保存
         private void BtnWriteFile_Click(object sender, EventArgs e)

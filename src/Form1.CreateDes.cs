@@ -19,7 +19,7 @@ namespace GMB编辑工具
             // the placeholder objects. It returns true whenever it finishes; a failure shows up as
             // an exception, never as false.
             float px, py, pz, x_1;
-            bool flag = true;
+            bool hasDummies = true;
             if (FindSafeVessel() == -1)
             {
                 // When FindSafeVessel gives -1, the defaults fall back to the origin. The fallback
@@ -62,14 +62,14 @@ namespace GMB编辑工具
 
             if ((ItemListArr == null) && (EffectModList == null))//没有假物体的情况
             {
-                flag = false;//标记没有假物体
+                hasDummies = false;//标记没有假物体
                 // When there are neither items nor effects, the file holds exactly two
                 // placeholders, D_user01 and D_BBox01.
                 DummeyObjectsCount = 2;
             }
             else
             {
-                flag = true;
+                hasDummies = true;
             }
             tw.WriteLine("# DES File Verification");
             tw.WriteLine("# Candle Fire Map Editor - Automatic data generation!");
@@ -154,7 +154,7 @@ namespace GMB编辑工具
             }
             // Placeholder objects are written only when ItemListArr exists. When it is null, the
             // else branch writes just the default user and box, whatever EffectModList holds.
-            if (flag && ItemListArr != null)//有假物体的处理
+            if (hasDummies && ItemListArr != null)//有假物体的处理
             {
                 int TempType = -1;//临时索引
                 string TempModName="";//临时名称

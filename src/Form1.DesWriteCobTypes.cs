@@ -12,15 +12,15 @@ namespace GMB编辑工具
 		{
 			public bool WriteDES(string pathF)
 			{
-				// flag is cleared only if the file already exists and can be opened with no
+				// cannotOpen is cleared only if the file already exists and can be opened with no
 				// sharing. A missing file, or one held open elsewhere, returns false before
 				// anything is written.
-				bool flag = true;
+				bool cannotOpen = true;
 				FileStream fileStream = null;
 				try
 				{
 					fileStream = new FileStream(pathF, FileMode.Open, FileAccess.Read, FileShare.None);
-					flag = false;
+					cannotOpen = false;
 				}
 				catch
 				{
@@ -32,22 +32,22 @@ namespace GMB编辑工具
 						fileStream.Close();
 					}
 				}
-				if (flag)
+				if (cannotOpen)
 				{
 					return false;
 				}
-				bool flag2 = false;
+				bool hasDummies = false;
 				TextWriter textWriter = new StreamWriter(pathF);
 				// With no dummy objects the header counts 2, to match the two default objects
 				// written below. Form1.DummeyObjectsCount itself stays 0, so a second call
 				// writes the default objects again.
 				if (Form1.DummeyObjectsCount > 0)
 				{
-					flag2 = true;
+					hasDummies = true;
 				}
 				else
 				{
-					flag2 = false;
+					hasDummies = false;
 				}
 				textWriter.WriteLine("# DES File Verification");
 				textWriter.WriteLine("# Candle Fire Map Editor - Automatic data generation!");
@@ -59,7 +59,7 @@ namespace GMB编辑工具
 				textWriter.WriteLine("# QQ: 10000000");
 				textWriter.WriteLine("# Limited Space : " + Form1.Bounds.name + "->  " + Form1.Bounds.xlen.ToString() + "x" + Form1.Bounds.ylen.ToString() + "x" + Form1.Bounds.zlen.ToString());
 				textWriter.WriteLine("");
-				textWriter.WriteLine("SceneObjects " + Form1.SceneObjectsCount.ToString() + " DummeyObjects " + (flag2 ? Form1.DummeyObjectsCount : 2).ToString());
+				textWriter.WriteLine("SceneObjects " + Form1.SceneObjectsCount.ToString() + " DummeyObjects " + (hasDummies ? Form1.DummeyObjectsCount : 2).ToString());
 				for (int i = 0; i < Form1.SceneObjectsCount; i++)
 				{
 					textWriter.WriteLine("Object " + Form1.DesSceneObjectsArr[i].modname);
@@ -124,7 +124,7 @@ namespace GMB编辑工具
 					textWriter.WriteLine("\t}");
 					textWriter.WriteLine("}");
 				}
-				if (flag2)
+				if (hasDummies)
 				{
 					for (int j = 0; j < Form1.DummeyObjectsCount; j++)
 					{
@@ -197,12 +197,12 @@ namespace GMB编辑工具
 					// D_user01 is 100 below endz and D_BBox01 is 30 lower again. Example: beginx
 					// 100, xlen 40, endz 500 gives x 120, with z 400 for D_user01 and z 370 for
 					// D_BBox01.
-					float num2 = Form1.Bounds.beginx + Form1.Bounds.xlen / 2f;
-					float num3 = Form1.Bounds.beginy + Form1.Bounds.ylen / 2f;
-					float num4 = Form1.Bounds.endz - 100f;
+					float centerX = Form1.Bounds.beginx + Form1.Bounds.xlen / 2f;
+					float centerY = Form1.Bounds.beginy + Form1.Bounds.ylen / 2f;
+					float userZ = Form1.Bounds.endz - 100f;
 					textWriter.WriteLine("Object D_BBox01");
 					textWriter.WriteLine("{");
-					textWriter.WriteLine("\tPosition: " + string.Format("{0:F3} {1:F3} {2:F3}", num2, num3, num4 - 30f));
+					textWriter.WriteLine("\tPosition: " + string.Format("{0:F3} {1:F3} {2:F3}", centerX, centerY, userZ - 30f));
 					textWriter.WriteLine("\tQuaternion: -1.000 0.000 0.000 0.000");
 					textWriter.WriteLine("\tTextureAnimation: 0.000 0.000 0.000");
 					textWriter.WriteLine("\tCustom:");
@@ -212,7 +212,7 @@ namespace GMB编辑工具
 					textWriter.WriteLine("}");
 					textWriter.WriteLine("Object D_user01");
 					textWriter.WriteLine("{");
-					textWriter.WriteLine("\tPosition: " + string.Format("{0:F3} {1:F3} {2:F3}", num2, num3, num4));
+					textWriter.WriteLine("\tPosition: " + string.Format("{0:F3} {1:F3} {2:F3}", centerX, centerY, userZ));
 					textWriter.WriteLine("\tQuaternion: -1.000 0.000 0.000 0.000");
 					textWriter.WriteLine("\tTextureAnimation: 0.000 0.000 0.000");
 					textWriter.WriteLine("\tCustom:");
@@ -242,9 +242,9 @@ namespace GMB编辑工具
 			{
 				string result = "UnKnow";
 				BinaryReader r = new BinaryReader(fs, Encoding.Default);
-				int num;
-				int.TryParse(fs.Length.ToString(), out num);
-				byte[] bytes = r.ReadBytes(num);
+				int length;
+				int.TryParse(fs.Length.ToString(), out length);
+				byte[] bytes = r.ReadBytes(length);
 				// IsUTF8Bytes is tried first, so plain ASCII text and an empty file both report
 				// "UTF-8". The short-circuit means the empty case never indexes bytes, and a mark
 				// is only compared when the file is long enough to hold it. The UTF-16 byte order
@@ -425,54 +425,54 @@ namespace GMB编辑工具
 				BinaryReader binaryReader = new BinaryReader(streamReader.BaseStream);
 				this.reader = binaryReader;
 				binaryReader.ReadBytes(10);
-				int num = 0;
+				int headIndex = 0;
 				// headArry and pos come from the constructor with lengths 4 and 9, which fixes the
 				// header size read here.
 				if (this.headArry.Length > 0)
 				{
 					do
 					{
-						this.headArry[num] = this.reader.ReadInt32();
-						num++;
+						this.headArry[headIndex] = this.reader.ReadInt32();
+						headIndex++;
 					}
-					while (num < this.headArry.Length);
+					while (headIndex < this.headArry.Length);
 				}
-				int num2 = 0;
+				int posIndex = 0;
 				if (this.pos.Length > 0)
 				{
 					do
 					{
-						this.pos[num2] = this.reader.ReadSingle();
-						num2++;
+						this.pos[posIndex] = this.reader.ReadSingle();
+						posIndex++;
 					}
-					while (num2 < this.pos.Length);
+					while (posIndex < this.pos.Length);
 				}
 				if (this.reader.BaseStream.Position < this.reader.BaseStream.Length)
 				{
 					do
 					{
-						int num3 = this.reader.ReadInt32();
+						int count = this.reader.ReadInt32();
 						// Unlike readCOB, this rejects a negative count as well as one larger than
 						// the ints left.
-						if (num3 < 0 || num3 > (this.reader.BaseStream.Length - this.reader.BaseStream.Position) / 4L)
+						if (count < 0 || count > (this.reader.BaseStream.Length - this.reader.BaseStream.Position) / 4L)
 						{
 							this.reader.Close();
 							throw new InvalidDataException("COB文件面数与数据长度不符");
 						}
-						int[] array = new int[num3];
-						int num4 = 0;
-						if (0 < num3)
+						int[] faces = new int[count];
+						int faceIndex = 0;
+						if (0 < count)
 						{
 							do
 							{
-								array[num4] = this.reader.ReadInt32();
-								num4++;
+								faces[faceIndex] = this.reader.ReadInt32();
+								faceIndex++;
 							}
-							while (num4 < num3);
+							while (faceIndex < count);
 						}
 						// content is never cleared, so repeated reads on one instance append to
 						// the same list.
-						this.content.Add(array);
+						this.content.Add(faces);
 					}
 					while (this.reader.BaseStream.Position < this.reader.BaseStream.Length);
 				}
@@ -504,19 +504,19 @@ namespace GMB编辑工具
 				{
 					for (int j = 0; j < Form1.Bounds.ynum; j++)
 					{
-						int num2 = 0;
-						while (num2 < Form1.Bounds.xnum)
+						int x = 0;
+						while (x < Form1.Bounds.xnum)
 						{
 							// Cells are labelled z.y.x in decimal, while counts and entries are
 							// hex. This reads the shared grid, so readCOB must have filled it for
 							// the current Bounds.
-							textWriter.Write(i.ToString() + "." + j.ToString() + "." + num2.ToString() + "->〖" + Form1.boxcob[i, j, num2].AllNumber.ToString("X") + "〗 〔 ");
-							for (int k = 0; k < Form1.boxcob[i, j, num2].AllNumber; k++)
+							textWriter.Write(i.ToString() + "." + j.ToString() + "." + x.ToString() + "->〖" + Form1.boxcob[i, j, x].AllNumber.ToString("X") + "〗 〔 ");
+							for (int k = 0; k < Form1.boxcob[i, j, x].AllNumber; k++)
 							{
-								textWriter.Write(Form1.boxcob[i, j, num2].NumberArr[k].ToString("X") + " ");
+								textWriter.Write(Form1.boxcob[i, j, x].NumberArr[k].ToString("X") + " ");
 							}
 							textWriter.WriteLine("〕");
-							num2++;
+							x++;
 						}
 					}
 				}
@@ -530,20 +530,20 @@ namespace GMB编辑工具
 				this.writer = new StreamWriter(outpath);
 				this.writer.Write("1.文件头: COL V1.0 <byte*10>");
 				this.writer.WriteLine();
-				int num = 0;
+				int headIndex = 0;
 				this.writer.Write("2.包围盒XYZ分割数和乘积<int*4>: X Y Z X*Y*Z\r\n\t");
 				if (this.headArry.Length > 0)
 				{
 					do
 					{
-						this.writer.Write(this.headArry[num]);
+						this.writer.Write(this.headArry[headIndex]);
 						this.writer.Write(" ");
-						num++;
+						headIndex++;
 					}
-					while (num < this.headArry.Length);
+					while (headIndex < this.headArry.Length);
 				}
 				this.writer.WriteLine();
-				int num2 = 0;
+				int posIndex = 0;
 				if (this.pos.Length > 0)
 				{
 					// pos is split into 3 step values, 3 for the lower corner and 3 for the upper
@@ -552,57 +552,57 @@ namespace GMB编辑工具
 					this.writer.Write("3.包围盒步距<float*3>(XYZ):\r\n\t");
 					do
 					{
-						this.writer.Write(this.pos[num2]);
+						this.writer.Write(this.pos[posIndex]);
 						this.writer.Write(" ");
-						num2++;
+						posIndex++;
 					}
-					while (num2 < 3);
+					while (posIndex < 3);
 					this.writer.Write("\r\n4.包围盒左下角顶点<float*3>(XYZ):\r\n\t");
 					do
 					{
-						this.writer.Write(this.pos[num2]);
+						this.writer.Write(this.pos[posIndex]);
 						this.writer.Write(" ");
-						num2++;
+						posIndex++;
 					}
-					while (num2 < 6);
+					while (posIndex < 6);
 					this.writer.Write("\r\n5.包围盒右上角顶点(XYZ):\r\n\t");
 					do
 					{
-						this.writer.Write(this.pos[num2]);
+						this.writer.Write(this.pos[posIndex]);
 						this.writer.Write(" ");
-						num2++;
+						posIndex++;
 					}
-					while (num2 < this.pos.Length);
+					while (posIndex < this.pos.Length);
 				}
 				this.writer.WriteLine();
-				int num3 = 0;
+				int record = 0;
 				if (0 < this.content.Count)
 				{
 					do
 					{
 						// The record index and its count are written in hex.
-						this.writer.Write(num3.ToString("X") + "->");
+						this.writer.Write(record.ToString("X") + "->");
 						this.writer.Write("(");
-						this.writer.Write(this.content[num3].Length.ToString("X"));
+						this.writer.Write(this.content[record].Length.ToString("X"));
 						this.writer.Write(" ");
-						int num4 = 0;
-						if (this.content[num3].Length > 0)
+						int entry = 0;
+						if (this.content[record].Length > 0)
 						{
 							do
 							{
 								// Entries are printed one higher than stored, in hex: a stored 0
 								// shows as 1, a stored 15 as 10.
-								this.writer.Write((this.content[num3][num4] + 1).ToString("X"));
+								this.writer.Write((this.content[record][entry] + 1).ToString("X"));
 								this.writer.Write(" ");
-								num4++;
+								entry++;
 							}
-							while (num4 < this.content[num3].Length);
+							while (entry < this.content[record].Length);
 						}
 						this.writer.Write(")");
 						this.writer.WriteLine();
-						num3++;
+						record++;
 					}
-					while (num3 < this.content.Count);
+					while (record < this.content.Count);
 				}
 				this.writer.Flush();
 				this.writer.Close();

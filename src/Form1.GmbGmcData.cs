@@ -249,16 +249,16 @@ namespace GMB编辑工具
                 for (int j = 0; j < Form1.ShaderCount; j++)
                 {
                     Form1.ShadersArr[j].TextureArg0 = reader.ReadInt32();
-                    int num4 = reader.ReadInt32();
-                    string str2 = Encoding.ASCII.GetString(reader.ReadBytes(num4));
-                    Form1.ShadersArr[j].TextureArg1 = str2;
+                    int length = reader.ReadInt32();
+                    string text = Encoding.ASCII.GetString(reader.ReadBytes(length));
+                    Form1.ShadersArr[j].TextureArg1 = text;
                     // TwoSide is a single byte here but an integer token in the text format.
                     Form1.ShadersArr[j].TwoSideArg0 = reader.ReadByte();
-                    num4 = reader.ReadInt32();
-                    str2 = Encoding.ASCII.GetString(reader.ReadBytes(num4));
+                    length = reader.ReadInt32();
+                    text = Encoding.ASCII.GetString(reader.ReadBytes(length));
                     // The blend string must hold at least three space-separated words, otherwise
                     // indexing throws.
-                    string[] strArray = str2.Split(new char[] { ' ' });
+                    string[] strArray = text.Split(new char[] { ' ' });
                     Form1.ShadersArr[j].BlendArg0 = strArray[0];
                     Form1.ShadersArr[j].BlendArg1 = strArray[1];
                     Form1.ShadersArr[j].BlendArg2 = strArray[2];
@@ -275,20 +275,20 @@ namespace GMB编辑工具
                 Form1.mat_libList.Clear();
                 for (int k = 0; k < Form1.SceneObjectsCount; k++)
                 {
-                    int num12 = reader.ReadInt32();
-                    string str3 = Encoding.ASCII.GetString(reader.ReadBytes(num12));
-                    Form1.SceneObjectsArr[k].name = str3;
-                    string str4 = str3.ToUpper();
-                    string str5 = "carcolor".ToUpper();
-                    int length = str5.Length;
+                    int nameLength = reader.ReadInt32();
+                    string name = Encoding.ASCII.GetString(reader.ReadBytes(nameLength));
+                    Form1.SceneObjectsArr[k].name = name;
+                    string upperName = name.ToUpper();
+                    string prefix = "carcolor".ToUpper();
+                    int length = prefix.Length;
                     // Because && short-circuits, Substring(0, 8) only runs on names of length 8 or
                     // more. Names of exactly 8 characters then fail the length-9 test.
-                    if (((str4.Length >= 8) && (string.Compare(str4.Substring(0, length), str5) == 0)) && (str4.Length >= 9))
+                    if (((upperName.Length >= 8) && (string.Compare(upperName.Substring(0, length), prefix) == 0)) && (upperName.Length >= 9))
                     {
                         int colorIndex = -1;
                         // The ninth character selects color 1–7, as a digit or the letters A–G.
                         // Any other character leaves colorIndex at -1.
-                        switch (str4.Substring(8, 1))
+                        switch (upperName.Substring(8, 1))
                         {
                             case "1":
                             case "A":
@@ -332,212 +332,212 @@ namespace GMB编辑工具
                         // -99958.
                         Form1.ColorList.Add(k + (100000 * colorIndex));
                     }
-                    str4 = str3.ToUpper();
-                    str5 = "RGBA_".ToUpper();
-                    length = str5.Length;
+                    upperName = name.ToUpper();
+                    prefix = "RGBA_".ToUpper();
+                    length = prefix.Length;
                     // Only the first three characters are compared against "RGB", but the name
                     // must still be at least 14 characters long.
-                    if ((str4.Length >= 14) && (string.Compare(str4.Substring(0, 3), "RGB") == 0))
+                    if ((upperName.Length >= 14) && (string.Compare(upperName.Substring(0, 3), "RGB") == 0))
                     {
                         Form1.ModRGBList.Add(k);
                     }
-                    str4 = str3.ToUpper();
-                    str5 = "em_".ToUpper();
-                    length = str5.Length;
+                    upperName = name.ToUpper();
+                    prefix = "em_".ToUpper();
+                    length = prefix.Length;
                     // Item objects start with "EM_", compared case-insensitively, and are at least
                     // 9 characters long.
-                    if ((str4.Length >= 9) && (string.Compare(str4.Substring(0, length), str5) == 0))
+                    if ((upperName.Length >= 9) && (string.Compare(upperName.Substring(0, length), prefix) == 0))
                     {
                         Form1.ItemNumList.Add(k);
                     }
-                    // The name was already stored above, so reassigning str3 to the trimmed
+                    // The name was already stored above, so reassigning name to the trimmed
                     // upper-case form only affects the prefix tests below.
-                    str3 = str3.ToUpper().Trim();
-                    str5 = "MAT".ToUpper();
+                    name = name.ToUpper().Trim();
+                    prefix = "MAT".ToUpper();
                     length = "MATA_".Length;
-                    if (str3.Length >= 5)
+                    if (name.Length >= 5)
                     {
                         int modIndex = -1;
-                        int num15 = -1;
+                        int shaderType = -1;
                         // The MAT and MAR prefixes map to the same shader types. Letters A–O give
                         // 0–14 and T gives 15. P–S and every other prefix add nothing to
                         // mat_libList.
-                        switch (str3.Substring(0, length).ToUpper().Trim())
+                        switch (name.Substring(0, length).ToUpper().Trim())
                         {
                             case "MATA_":
                                 modIndex = k;
-                                num15 = 0;
+                                shaderType = 0;
                                 break;
 
                             case "MATB_":
                                 modIndex = k;
-                                num15 = 1;
+                                shaderType = 1;
                                 break;
 
                             case "MATC_":
                                 modIndex = k;
-                                num15 = 2;
+                                shaderType = 2;
                                 break;
 
                             case "MATD_":
                                 modIndex = k;
-                                num15 = 3;
+                                shaderType = 3;
                                 break;
 
                             case "MATE_":
                                 modIndex = k;
-                                num15 = 4;
+                                shaderType = 4;
                                 break;
 
                             case "MATF_":
                                 modIndex = k;
-                                num15 = 5;
+                                shaderType = 5;
                                 break;
 
                             case "MATG_":
                                 modIndex = k;
-                                num15 = 6;
+                                shaderType = 6;
                                 break;
 
                             case "MATH_":
                                 modIndex = k;
-                                num15 = 7;
+                                shaderType = 7;
                                 break;
 
                             case "MATI_":
                                 modIndex = k;
-                                num15 = 8;
+                                shaderType = 8;
                                 break;
 
                             case "MATJ_":
                                 modIndex = k;
-                                num15 = 9;
+                                shaderType = 9;
                                 break;
 
                             case "MATK_":
                                 modIndex = k;
-                                num15 = 10;
+                                shaderType = 10;
                                 break;
 
                             case "MATL_":
                                 modIndex = k;
-                                num15 = 11;
+                                shaderType = 11;
                                 break;
 
                             case "MATM_":
                                 modIndex = k;
-                                num15 = 12;
+                                shaderType = 12;
                                 break;
 
                             case "MATN_":
                                 modIndex = k;
-                                num15 = 13;
+                                shaderType = 13;
                                 break;
 
                             case "MATO_":
                                 modIndex = k;
-                                num15 = 14;
+                                shaderType = 14;
                                 break;
 
                             case "MATT_":
                                 modIndex = k;
-                                num15 = 15;
+                                shaderType = 15;
                                 break;
 
                             case "MARA_":
                                 modIndex = k;
-                                num15 = 0;
+                                shaderType = 0;
                                 break;
 
                             case "MARB_":
                                 modIndex = k;
-                                num15 = 1;
+                                shaderType = 1;
                                 break;
 
                             case "MARC_":
                                 modIndex = k;
-                                num15 = 2;
+                                shaderType = 2;
                                 break;
 
                             case "MARD_":
                                 modIndex = k;
-                                num15 = 3;
+                                shaderType = 3;
                                 break;
 
                             case "MARE_":
                                 modIndex = k;
-                                num15 = 4;
+                                shaderType = 4;
                                 break;
 
                             case "MARF_":
                                 modIndex = k;
-                                num15 = 5;
+                                shaderType = 5;
                                 break;
 
                             case "MARG_":
                                 modIndex = k;
-                                num15 = 6;
+                                shaderType = 6;
                                 break;
 
                             case "MARH_":
                                 modIndex = k;
-                                num15 = 7;
+                                shaderType = 7;
                                 break;
 
                             case "MARI_":
                                 modIndex = k;
-                                num15 = 8;
+                                shaderType = 8;
                                 break;
 
                             case "MARJ_":
                                 modIndex = k;
-                                num15 = 9;
+                                shaderType = 9;
                                 break;
 
                             case "MARK_":
                                 modIndex = k;
-                                num15 = 10;
+                                shaderType = 10;
                                 break;
 
                             case "MARL_":
                                 modIndex = k;
-                                num15 = 11;
+                                shaderType = 11;
                                 break;
 
                             case "MARM_":
                                 modIndex = k;
-                                num15 = 12;
+                                shaderType = 12;
                                 break;
 
                             case "MARN_":
                                 modIndex = k;
-                                num15 = 13;
+                                shaderType = 13;
                                 break;
 
                             case "MARO_":
                                 modIndex = k;
-                                num15 = 14;
+                                shaderType = 14;
                                 break;
 
                             case "MART_":
                                 modIndex = k;
-                                num15 = 15;
+                                shaderType = 15;
                                 break;
                         }
-                        if (num15 >= 0)
+                        if (shaderType >= 0)
                         {
                             MAT_LIB mat_lib;
                             mat_lib.modIndex = modIndex;
-                            mat_lib.ShaderType = num15;
+                            mat_lib.ShaderType = shaderType;
                             Form1.mat_libList.Add(mat_lib);
                         }
                     }
                     // Per-object vertex and face counts precede the vertex and face records.
-                    int num13 = reader.ReadInt32();
-                    int num14 = reader.ReadInt32();
-                    Form1.SceneObjectsArr[k].VerticesNum = num13;
-                    Form1.SceneObjectsArr[k].FacesNum = num14;
-                    Form1.SceneObjectsArrOLD[k].FacesNum = num14;
+                    int verticesNum = reader.ReadInt32();
+                    int facesNum = reader.ReadInt32();
+                    Form1.SceneObjectsArr[k].VerticesNum = verticesNum;
+                    Form1.SceneObjectsArr[k].FacesNum = facesNum;
+                    Form1.SceneObjectsArrOLD[k].FacesNum = facesNum;
                     // An object with neither vertices nor faces reads nothing more from the stream
                     // and keeps null arrays. One with vertices but no faces still has its vertex
                     // records read, as WriteGMB writes them.
@@ -614,10 +614,7 @@ namespace GMB编辑工具
             /// </summary>
             public bool WriteGMC(string pathC)
             {
-                int num = DateTime.Now.Hour;
-                int num3 = DateTime.Now.Minute;
-                int num4 = DateTime.Now.Second;
-                string str = DateTime.Now.ToString();
+                string now = DateTime.Now.ToString();
                 for (int i = 0; i < Form1.TexturesCount; i++)
                 {
                     Form1.TexturesNames[i] = Form1.TexturesNames[i];
@@ -635,7 +632,7 @@ namespace GMB编辑工具
                 writer.WriteLine("# The candelabra map editor automatically generates data");
                 writer.WriteLine("# The function is realized by ZenvoVex");
                 writer.WriteLine("# First compile time: 2021/2/20");
-                writer.WriteLine("# Last modification time of file: " + str);
+                writer.WriteLine("# Last modification time of file: " + now);
                 writer.WriteLine("Textures " + Form1.TexturesCount.ToString());
                 writer.WriteLine("{");
                 for (int j = 0; j < Form1.TexturesCount; j++)
@@ -660,21 +657,21 @@ namespace GMB编辑工具
                 writer.WriteLine("Vertices " + Form1.VerticesCount.ToString() + " Faces " + Form1.FacesCount.ToString());
                 for (int m = 0; m < Form1.SceneObjectsCount; m++)
                 {
-                    string str2 = "";
+                    string line = "";
                     writer.WriteLine("Object " + Form1.SceneObjectsArr[m].name);
                     writer.WriteLine("{");
                     writer.WriteLine("  Vertices " + Form1.SceneObjectsArr[m].VerticesNum.ToString() + " Faces " + Form1.SceneObjectsArr[m].FacesNum.ToString());
-                    for (num3 = 0; num3 < Form1.SceneObjectsArr[m].VerticesNum; num3++)
+                    for (int v = 0; v < Form1.SceneObjectsArr[m].VerticesNum; v++)
                     {
                         // Token order must stay in step with the index positions used in
                         // ReadGMCData.
-                        str2 = $"  v {Form1.SceneObjectsArr[m].VerticesArr[num3].x:F3} {Form1.SceneObjectsArr[m].VerticesArr[num3].y:F3} {Form1.SceneObjectsArr[m].VerticesArr[num3].z:F3} n {Form1.SceneObjectsArr[m].VerticesArr[num3].nx:F3} {Form1.SceneObjectsArr[m].VerticesArr[num3].ny:F3} {Form1.SceneObjectsArr[m].VerticesArr[num3].nz:F3} c {Form1.SceneObjectsArr[m].VerticesArr[num3].c1:F0} {Form1.SceneObjectsArr[m].VerticesArr[num3].c2:F0} {Form1.SceneObjectsArr[m].VerticesArr[num3].c3:F0} {Form1.SceneObjectsArr[m].VerticesArr[num3].c4:F0} t {Form1.SceneObjectsArr[m].VerticesArr[num3].t1:F3} {Form1.SceneObjectsArr[m].VerticesArr[num3].t2:F3}";
-                        writer.WriteLine(str2);
+                        line = $"  v {Form1.SceneObjectsArr[m].VerticesArr[v].x:F3} {Form1.SceneObjectsArr[m].VerticesArr[v].y:F3} {Form1.SceneObjectsArr[m].VerticesArr[v].z:F3} n {Form1.SceneObjectsArr[m].VerticesArr[v].nx:F3} {Form1.SceneObjectsArr[m].VerticesArr[v].ny:F3} {Form1.SceneObjectsArr[m].VerticesArr[v].nz:F3} c {Form1.SceneObjectsArr[m].VerticesArr[v].c1:F0} {Form1.SceneObjectsArr[m].VerticesArr[v].c2:F0} {Form1.SceneObjectsArr[m].VerticesArr[v].c3:F0} {Form1.SceneObjectsArr[m].VerticesArr[v].c4:F0} t {Form1.SceneObjectsArr[m].VerticesArr[v].t1:F3} {Form1.SceneObjectsArr[m].VerticesArr[v].t2:F3}";
+                        writer.WriteLine(line);
                     }
                     for (int n = 0; n < Form1.SceneObjectsArr[m].FacesNum; n++)
                     {
-                        str2 = $"  f {Form1.SceneObjectsArr[m].FacesArr[n].shaderIndex:F0} {Form1.SceneObjectsArr[m].FacesArr[n].v1:F0} {Form1.SceneObjectsArr[m].FacesArr[n].v2:F0} {Form1.SceneObjectsArr[m].FacesArr[n].v3:F0} {Form1.SceneObjectsArr[m].FacesArr[n].fx:F3} {Form1.SceneObjectsArr[m].FacesArr[n].fy:F3} {Form1.SceneObjectsArr[m].FacesArr[n].fz:F3}";
-                        writer.WriteLine(str2);
+                        line = $"  f {Form1.SceneObjectsArr[m].FacesArr[n].shaderIndex:F0} {Form1.SceneObjectsArr[m].FacesArr[n].v1:F0} {Form1.SceneObjectsArr[m].FacesArr[n].v2:F0} {Form1.SceneObjectsArr[m].FacesArr[n].v3:F0} {Form1.SceneObjectsArr[m].FacesArr[n].fx:F3} {Form1.SceneObjectsArr[m].FacesArr[n].fy:F3} {Form1.SceneObjectsArr[m].FacesArr[n].fz:F3}";
+                        writer.WriteLine(line);
                     }
                     writer.WriteLine("}");
                 }

@@ -33,8 +33,8 @@ namespace GMB编辑工具
 						// The first nine characters are lowercased, so matching ignores case:
 						// "EM_IM301_Box" and "em_im301_box" both give 301. The length check above
 						// keeps Substring from throwing.
-						string text = Form1.ItemListArr[i].modName.ToLower().Substring(0, 9).ToLower();
-						switch (text)
+						string prefix = Form1.ItemListArr[i].modName.ToLower().Substring(0, 9).ToLower();
+						switch (prefix)
 						{
 						// Several cases share one code, so a legacy-style name and an em_imNNN_
 						// name land in the same category, for example em_stone_ and em_im101_.

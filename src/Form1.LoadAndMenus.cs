@@ -27,8 +27,8 @@ namespace GMB编辑工具
 				}
 
 				string[] outData;
-				string str2 = Formtex.GetData().Trim();
-				outData = str2.Split('★');
+				string data = Formtex.GetData().Trim();
+				outData = data.Split('★');
 
 				float texswitch, texx, texy;
 				if (outData.Length >= 3)
@@ -82,8 +82,8 @@ namespace GMB编辑工具
 				}
 
 				string[] outData;
-				string str2 = FormObj.GetData().Trim();
-				outData = str2.Split('★');
+				string data = FormObj.GetData().Trim();
+				outData = data.Split('★');
 
 				float texswitch, texx, texy;
 				if (outData.Length >= 3)

@@ -492,7 +492,7 @@ namespace GMB编辑工具
             int cg_normal = 0;
             int cb_normal = 0;
             int j;
-            int num1 = 1;
+            int channel = 1;
 
             //设置模块材质
             // An empty box, or one that holds no whole number, counts as 0.
@@ -515,7 +515,7 @@ namespace GMB编辑工具
                     // keep their colours.
                     if (SceneObjectsArr[k].name == null)
                         break;
-                    num1 = 1;
+                    channel = 1;
                     // This is the colour ramp for each object. c_color climbs from cBegin + 1, and
                     // on reaching cEnd it restarts at cBegin and moves to the next channel, red →
                     // green → blue → red; the other two channels hold cBegin. Example with cBegin
@@ -530,11 +530,11 @@ namespace GMB编辑工具
                         if (c_color >= cEnd)
                         {
                             c_color = cBegin;
-                            num1++;
-                            if (num1 >= 4)
-                                num1 = 1;
+                            channel++;
+                            if (channel >= 4)
+                                channel = 1;
                         }
-                        switch (num1)
+                        switch (channel)
                         {
                             case 1:
                                 cr_normal = c_color;
