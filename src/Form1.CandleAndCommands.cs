@@ -260,16 +260,12 @@ namespace GMB编辑工具
 			// Inserts thousands separators: 12345 gives "12,345", and 1234567 gives "1,234,567".
 			verticesText = VerticesCount.ToString("#,0");
 			facesText = FacesCount.ToString("#,0");
-			TextBox textBox = this.TextBoxRead3;
-			textBox.Text = textBox.Text + "场景模数:" + SceneObjectsCount.ToString() + " 道具数:" + DummeyObjectsCount.ToString();
-			textBox = this.TextBoxRead3;
-			textBox.Text = textBox.Text + "\r\n材质数:" + ShaderCount.ToString() + " 贴图数:" + TexturesCount.ToString();
-			textBox = this.TextBoxRead3;
-			textBox.Text = textBox.Text + "\r\n点总数: 【" + verticesText + "】\r\n面总数: 【" + facesText + "】\r\n";
+			TextBoxRead3.Text += "场景模数:" + SceneObjectsCount.ToString() + " 道具数:" + DummeyObjectsCount.ToString();
+			TextBoxRead3.Text += "\r\n材质数:" + ShaderCount.ToString() + " 贴图数:" + TexturesCount.ToString();
+			TextBoxRead3.Text += "\r\n点总数: 【" + verticesText + "】\r\n面总数: 【" + facesText + "】\r\n";
 			// Outside candle mode CLBSelNum is not reset, so this shows its last value.
 			RealModNum=CLBSelNum;
-			TextBox textBoxMod = this.TextBoxRead3;
-			textBoxMod.Text = textBoxMod.Text +"〖实体容器〗:"+RealModNum.ToString()+ "个\r\n";		
+			TextBoxRead3.Text += "〖实体容器〗:"+RealModNum.ToString()+ "个\r\n";		
 			TextBoxRead3.Text+="〖成功完成烛火定制参数设置〗\r\n";
 				for(int i=0;i<CandleDataList.Count;i++)
 				{

@@ -755,14 +755,14 @@ namespace GMB编辑工具
                             {
                                 if (cobSizeB > 1 && cobSizeM < 1)
                                 {
-                                    TextBoxRead3.Text += "\r\nCOB大小:" + Convert.ToDouble(Convert.ToDouble((int)fileI.Length) / Convert.ToDouble(1024)).ToString("0.0") + " KB";
+                                    TextBoxRead3.Text += "\r\nCOB大小:" + ((int)fileI.Length / 1024.0).ToString("0.0") + " KB";
 
                                 }
                                 else if (cobSizeM >= 1)
                                 {
                                     // The MB figure is computed from the truncated KB count. For
                                     // example, 1,572,864 bytes is 1536 KB, shown as "1.50 MB".
-                                    TextBoxRead3.Text += "\r\nCOB大小: " + Convert.ToDouble(Convert.ToDouble(cobSizeB) / Convert.ToDouble(1024)).ToString("0.00") + " MB";
+                                    TextBoxRead3.Text += "\r\nCOB大小: " + (cobSizeB / 1024.0).ToString("0.00") + " MB";
                                 }
                                 else
                                 {

@@ -340,13 +340,11 @@ namespace GMB编辑工具
 
 			public void readCOB(string path)
 			{
-				StreamReader streamReader = new StreamReader(path);
-				this.stream = streamReader;
-				BinaryReader binaryReader = new BinaryReader(streamReader.BaseStream);
-				this.reader = binaryReader;
+				this.stream = new StreamReader(path);
+				this.reader = new BinaryReader(this.stream.BaseStream);
 				// The 10-byte header is skipped unchecked. The 4 ints and 9 floats after it take
 				// 52 bytes, so cell data starts at offset 62.
-				binaryReader.ReadBytes(10);
+				this.reader.ReadBytes(10);
 				Form1.Bounds.xnum = this.reader.ReadInt32();
 				Form1.Bounds.ynum = this.reader.ReadInt32();
 				Form1.Bounds.znum = this.reader.ReadInt32();
@@ -420,11 +418,9 @@ namespace GMB编辑工具
 
 			public void readCOB2(string path)
 			{
-				StreamReader streamReader = new StreamReader(path);
-				this.stream = streamReader;
-				BinaryReader binaryReader = new BinaryReader(streamReader.BaseStream);
-				this.reader = binaryReader;
-				binaryReader.ReadBytes(10);
+				this.stream = new StreamReader(path);
+				this.reader = new BinaryReader(this.stream.BaseStream);
+				this.reader.ReadBytes(10);
 				int headIndex = 0;
 				// headArry and pos come from the constructor with lengths 4 and 9, which fixes the
 				// header size read here.

@@ -226,12 +226,9 @@ namespace GMB编辑工具
 				// TwoSideArg0 equal to 1 means two-sided. Any other value is shown as one-sided.
 				string TwoSide = (Form1.ShadersArr[ShaderNum].TwoSideArg0 == 1) ? "双面" : "单面";
 				this.TextBoxRead3.Text = this.TextBoxRead3.Text + "材质索引:" + ShaderNum.ToString() + " 贴图名 →" + Form1.TexturesNames[TexNum] + "\r\n";
-				TextBox textBoxRead = this.TextBoxRead3;
-				textBoxRead.Text = textBoxRead.Text + "通道: " + TexChannel + "\r\n";
-				TextBox textBoxRead2 = this.TextBoxRead3;
-				textBoxRead2.Text = textBoxRead2.Text + "混合参数: " + ShaderArgs + "\r\n";
-				TextBox textBoxRead3 = this.TextBoxRead3;
-				textBoxRead3.Text = textBoxRead3.Text + "显示方式" + TwoSide + "\r\n";
+				this.TextBoxRead3.Text = this.TextBoxRead3.Text + "通道: " + TexChannel + "\r\n";
+				this.TextBoxRead3.Text = this.TextBoxRead3.Text + "混合参数: " + ShaderArgs + "\r\n";
+				this.TextBoxRead3.Text = this.TextBoxRead3.Text + "显示方式" + TwoSide + "\r\n";
 				if (Form1.SceneObjectsArr[ListAll[i]].FacesNum > 0)
 				{
 					this.TextBoxRead3.Text = this.TextBoxRead3.Text + "点数:" + Form1.SceneObjectsArr[ListAll[i]].VerticesNum.ToString() + "   " + "面数:" + Form1.SceneObjectsArr[ListAll[i]].FacesNum.ToString() + "\r\n";
@@ -257,8 +254,7 @@ namespace GMB编辑工具
 			if (Form1.SceneObjectsArr[Num].FacesNum > 0)
 			{
 				this.TextBoxRead3.Text = this.TextBoxRead3.Text + "点数:" + Form1.SceneObjectsArr[Num].VerticesNum.ToString() + "   " + "面数:" + Form1.SceneObjectsArr[Num].FacesNum.ToString() + "\r\n";
-				TextBox textBoxRead = this.TextBoxRead3;
-				textBoxRead.Text = textBoxRead.Text + "统计: ←材质号:" + Form1.SceneObjectsArr[Num].FacesArr[0].shaderIndex.ToString() + "\r\n";
+				this.TextBoxRead3.Text = this.TextBoxRead3.Text + "统计: ←材质号:" + Form1.SceneObjectsArr[Num].FacesArr[0].shaderIndex.ToString() + "\r\n";
 				int ShaderNum = Form1.SceneObjectsArr[Num].FacesArr[0].shaderIndex;
 				// A negative shader index means the first face has no material. A shader with a
 				// negative texture index adds no shader lines.
@@ -279,12 +275,9 @@ namespace GMB编辑工具
 						});
 						string TwoSide = (Form1.ShadersArr[ShaderNum].TwoSideArg0 == 1) ? "双面" : "单面";
 						this.TextBoxRead3.Text = this.TextBoxRead3.Text + "材质索引:" + ShaderNum.ToString() + " 贴图名 →" + Form1.TexturesNames[TexNum] + "\r\n";
-						TextBox textBoxRead2 = this.TextBoxRead3;
-						textBoxRead2.Text = textBoxRead2.Text + "通道: " + TexChannel + "\r\n";
-						TextBox textBoxRead3 = this.TextBoxRead3;
-						textBoxRead3.Text = textBoxRead3.Text + "混合参数: " + ShaderArgs + "\r\n";
-						TextBox textBoxRead4 = this.TextBoxRead3;
-						textBoxRead4.Text = textBoxRead4.Text + "显示方式" + TwoSide + "\r\n";
+						this.TextBoxRead3.Text = this.TextBoxRead3.Text + "通道: " + TexChannel + "\r\n";
+						this.TextBoxRead3.Text = this.TextBoxRead3.Text + "混合参数: " + ShaderArgs + "\r\n";
+						this.TextBoxRead3.Text = this.TextBoxRead3.Text + "显示方式" + TwoSide + "\r\n";
 					}
 				}
 				else
@@ -613,9 +606,9 @@ namespace GMB编辑工具
 						Form1.boxcob[i, j, k].AllNumber = 0;
 						// Cube k on an axis starts at Bounds.begin + k * CutSize. For example,
 						// begin -500 and CutSize 300 give cube 2 the range 100 to 400.
-						Form1.boxcob[i, j, k].beginx = Form1.Bounds.beginx + Form1.CutSize * (float)k;
-						Form1.boxcob[i, j, k].beginy = Form1.Bounds.beginy + Form1.CutSize * (float)j;
-						Form1.boxcob[i, j, k].beginz = Form1.Bounds.beginz + Form1.CutSize * (float)i;
+						Form1.boxcob[i, j, k].beginx = Form1.Bounds.beginx + Form1.CutSize * k;
+						Form1.boxcob[i, j, k].beginy = Form1.Bounds.beginy + Form1.CutSize * j;
+						Form1.boxcob[i, j, k].beginz = Form1.Bounds.beginz + Form1.CutSize * i;
 						Form1.boxcob[i, j, k].endx = Form1.boxcob[i, j, k].beginx + Form1.CutSize;
 						Form1.boxcob[i, j, k].endy = Form1.boxcob[i, j, k].beginy + Form1.CutSize;
 						Form1.boxcob[i, j, k].endz = Form1.boxcob[i, j, k].beginz + Form1.CutSize;

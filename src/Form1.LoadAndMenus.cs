@@ -661,12 +661,12 @@ namespace GMB编辑工具
 		public void SetProcessValue(int value, int maxNum)
 		{
 			string percent = "";
-			percent = "进度:" + ((float)value / (float)maxNum * 100.0f).ToString() + "%";
+			percent = "进度:" + ((float)value / maxNum * 100.0f).ToString() + "%";
 			//设置Value,在进度条的样式为Continues的情况下可以直接使用
 			System.Threading.Thread.Sleep(1);//休眠1毫秒 
 
 			Font percentNum = new Font("Times New Roman", 11, System.Drawing.FontStyle.Regular);
-			PointF percentPoint = new PointF((float)(progressBar1.Width / 2 - 40), (float)(progressBar1.Height / 2 - 5));
+			PointF percentPoint = new PointF(progressBar1.Width / 2 - 40, progressBar1.Height / 2 - 5);
 			// The text is drawn straight onto the bar, so the bar's next repaint erases it. The
 			// graphics and the font are released after each step.
 			Graphics percentGraphics = progressBar1.CreateGraphics();

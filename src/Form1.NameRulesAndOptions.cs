@@ -1060,7 +1060,7 @@ namespace GMB编辑工具
         {
             // This is the fraction of the slider range; for example, Value 25 of Maximum 100 gives
             // 0.25.
-            float alpha_weight = (float)trackBarOpaque.Value / (float)trackBarOpaque.Maximum;
+            float alpha_weight = (float)trackBarOpaque.Value / trackBarOpaque.Maximum;
 
             textBoxOpaque.Text = alpha_weight.ToString();
         }

@@ -462,7 +462,7 @@ namespace GMB编辑工具
                     break;
             }
             // Example: with the bar at 75 and Maximum 100, this stores 0.75.
-            ShadersArr[readnumber].OpaqueArg0 = (float)trackBarOpaque.Value / (float)trackBarOpaque.Maximum;
+            ShadersArr[readnumber].OpaqueArg0 = (float)trackBarOpaque.Value / trackBarOpaque.Maximum;
             return 1;
         }
         /// <summary>
