@@ -60,13 +60,13 @@ namespace GMB编辑工具
             return true;
         }
 
-        public bool CreateConfig(string pathH)
+        public bool CreateConfig(string path)
         {
             StreamWriter sw;
             // Append mode with UTF-16 big-endian. A new file starts with a byte-order mark, which
             // lets a default StreamReader decode it later. Writing to an existing file adds text
             // after what is already there, so ReadConfig deletes the old file before calling this.
-            sw = new StreamWriter(pathH, true, System.Text.Encoding.BigEndianUnicode);
+            sw = new StreamWriter(path, true, System.Text.Encoding.BigEndianUnicode);
             // ReadConfig checks this first line to recognise the file, skips the next one and
             // reads the eight labelled lines up to ConfigFlagEnd, one for each ForceConfig kind.
             // Entries follow a line's label, separated by spaces, their fields by ★.
@@ -326,12 +326,12 @@ namespace GMB编辑工具
             return true;
         }
 
-        public bool ReadConfig(string pathI)
+        public bool ReadConfig(string path)
         {
             // Reads with encoding detected from the byte-order mark. Expected layout: the
             // ConfigFlagBegin line, one skipped line, eight data lines, then the ConfigFlagEnd
             // line.
-            TextReader des = new StreamReader(new FileStream(pathI, FileMode.Open, FileAccess.Read));
+            TextReader des = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read));
             if (des == null)
             {
                 return false;
@@ -350,8 +350,8 @@ namespace GMB编辑工具
             if (des.ReadLine() != ConfigFlagBegin)
             {
                 des.Close();
-                File.Delete(pathI);
-                CreateConfig(pathI);
+                File.Delete(path);
+                CreateConfig(path);
                 return false;
             }
             des.ReadLine();
@@ -385,12 +385,12 @@ namespace GMB编辑工具
             des.Close();//关闭文件
             return true;
         }
-        public bool WritePST(string pathL)
+        public bool WritePST(string path)
         {
             // Writes the embedded resource byte for byte. FileMode.Create truncates any existing
             // file.
             byte[] buffe = Properties.Resources.snpst;
-            using (FileStream fs = new FileStream(pathL, FileMode.Create))
+            using (FileStream fs = new FileStream(path, FileMode.Create))
             {
                 fs.Write(buffe, 0, buffe.Length);
                 fs.Flush();

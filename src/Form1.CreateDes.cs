@@ -12,8 +12,8 @@ namespace GMB编辑工具
         /// <summary>
         /// 创建骰子
         /// </summary>
-        /// <param name="pathG"></param>
-        public bool CreateDes(string pathG)
+        /// <param name="path"></param>
+        public bool CreateDes(string path)
         {
             // Writes the whole DES file in one pass: a comment header, the terrain objects, then
             // the placeholder objects. It returns true whenever it finishes; a failure shows up as
@@ -46,9 +46,9 @@ namespace GMB编辑工具
             GetModelAxiePosition();   //准备坐标 (封装的函数)
             GetItemInfo();            //读取道具信息
             GetEffectList();
-            // StreamWriter(string) creates or overwrites the file at pathG and writes UTF-8
+            // StreamWriter(string) creates or overwrites the file at path and writes UTF-8
             // without a byte order mark.
-            TextWriter tw = new StreamWriter(pathG);
+            TextWriter tw = new StreamWriter(path);
             DummeyObjectsCount = 0;//重制假物体记录值
             DummeyObjectsCount = 0;
             // Whenever placeholder data exists the header count comes to 0 + 32 + 200 = 232,

@@ -10,7 +10,7 @@ namespace GMB编辑工具
 	{
 		public partial class METEORDES
 		{
-			public bool WriteDES(string pathF)
+			public bool WriteDES(string path)
 			{
 				// cannotOpen is cleared only if the file already exists and can be opened with no
 				// sharing. A missing file, or one held open elsewhere, returns false before
@@ -19,7 +19,7 @@ namespace GMB编辑工具
 				FileStream fileStream = null;
 				try
 				{
-					fileStream = new FileStream(pathF, FileMode.Open, FileAccess.Read, FileShare.None);
+					fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None);
 					cannotOpen = false;
 				}
 				catch
@@ -37,7 +37,7 @@ namespace GMB编辑工具
 					return false;
 				}
 				bool hasDummies = false;
-				TextWriter textWriter = new StreamWriter(pathF);
+				TextWriter textWriter = new StreamWriter(path);
 				// With no dummy objects the header counts 2, to match the two default objects
 				// written below. Form1.DummeyObjectsCount itself stays 0, so a second call
 				// writes the default objects again.

@@ -74,10 +74,10 @@ namespace GMB编辑工具
             /// OLD copies; of those lists it only empties ItemNumList. Malformed input throws rather
             /// than returning false.
             /// </summary>
-            public bool ReadGMCData(string pathA)
+            public bool ReadGMCData(string path)
             {
                 string[] strArray;
-                TextReader reader = new StreamReader(new FileStream(pathA, FileMode.Open, FileAccess.Read));
+                TextReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read));
                 string str = string.Empty;
                 // Every line before the first one whose leading token is "Textures" is skipped,
                 // which is how the '#' header lines written by WriteGMC are ignored. If no such
@@ -222,14 +222,14 @@ namespace GMB编辑工具
             /// material groups by name prefix. It appends to TexturesNames and TexturesNamesOLD
             /// rather than clearing them.
             /// </summary>
-            public bool ReadGMBData(string pathB)
+            public bool ReadGMBData(string path)
             {
                 Form1.EmptyModList.Clear();
                 Form1.ColorList.Clear();
                 Form1.ModRGBList.Clear();
                 // The StreamReader serves only to open the stream. All reads are raw little-endian
                 // values through BinaryReader.
-                BinaryReader reader = new BinaryReader(new StreamReader(pathB).BaseStream);
+                BinaryReader reader = new BinaryReader(new StreamReader(path).BaseStream);
                 // The 10-byte header is skipped without being compared.
                 reader.ReadBytes("GMDL V1.00".Length);
                 Form1.TexturesCount = reader.ReadInt32();
@@ -612,7 +612,7 @@ namespace GMB编辑工具
             /// written in each header must match the arrays, because the loops index by those
             /// counts.
             /// </summary>
-            public bool WriteGMC(string pathC)
+            public bool WriteGMC(string path)
             {
                 string now = DateTime.Now.ToString();
                 for (int i = 0; i < Form1.TexturesCount; i++)
@@ -620,7 +620,7 @@ namespace GMB编辑工具
                     Form1.TexturesNames[i] = Form1.TexturesNames[i];
                 }
                 // StreamWriter creates or overwrites the file and writes UTF-8.
-                TextWriter writer = new StreamWriter(pathC);
+                TextWriter writer = new StreamWriter(path);
                 if (writer == null)
                 {
                     return false;

@@ -12,11 +12,11 @@ namespace GMB编辑工具
 
         public partial class METEORMODEL
         {
-            public bool WriteGMB(string pathD)
+            public bool WriteGMB(string path)
             {
                 // StreamWriter creates or truncates the file, and all bytes go through the
                 // BinaryWriter on its base stream. A bad path or a locked file throws here.
-                BinaryWriter b_os = new BinaryWriter(new StreamWriter(pathD).BaseStream);
+                BinaryWriter b_os = new BinaryWriter(new StreamWriter(path).BaseStream);
 
                 if (b_os == null)
                 {
@@ -203,7 +203,7 @@ namespace GMB编辑工具
                 return true;
             }//func...
 
-            public bool ReadDES(string pathE)
+            public bool ReadDES(string path)
             {
                 //读取des文件
 
@@ -211,7 +211,7 @@ namespace GMB编辑工具
 
                 bool pathEnotExit = true;
 
-                if (!(System.IO.File.Exists(pathE)))
+                if (!(System.IO.File.Exists(path)))
                 {
                     return false; //返回false,以便处理报错
                 }
@@ -224,7 +224,7 @@ namespace GMB编辑工具
                     // the constructor throws, pathEnotExit stays true and the method returns
                     // false. The probe stream is closed in finally before the real reader opens
                     // the file again.
-                    fs = new System.IO.FileStream(pathE, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
+                    fs = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
                     pathEnotExit = false;
                 }
                 catch
@@ -246,7 +246,7 @@ namespace GMB编辑工具
 
                 //创立流
 
-                TextReader tr = new StreamReader(new FileStream(pathE, FileMode.Open, FileAccess.Read));
+                TextReader tr = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read));
 
                 if (tr == null)
                 {
