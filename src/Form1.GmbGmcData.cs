@@ -26,8 +26,8 @@ namespace GMB编辑工具
         public static int MAT_1_S = 10;
         public static int MAT_1_SA = 11;
         public static int MAT_SA_0 = 12;
-        public static int MAT_O_D = 13;
-        public static int MAT_O_1_D = 14;
+        public static int MAT_0_D = 13;
+        public static int MAT_0_1_D = 14;
         public static bool LevelFlag = false;
         public static string dirp = "";
         public static string FlowUse = "";

@@ -274,7 +274,7 @@ namespace GMB编辑工具
                                         switch (run_Type)
                                         {
                                             case "bill":
-                                                this.SetShader(SceneObjectsArr[k].TexIndex, 6);
+                                                this.SetShader(SceneObjectsArr[k].TexIndex, MAT_S_1);
                                                 DesSceneObjectsArr[k].CustomFlag = true;
                                                 DesSceneObjectsArr[k].billboard = "1";
                                                 break;

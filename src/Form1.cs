@@ -290,49 +290,49 @@ namespace GMB编辑工具
             switch (bl)
             {
                 case "DISABLE 1 0":
-                    comboBox3.SelectedIndex = 0;
+                    comboBox3.SelectedIndex = MAT_OFF;
                     break;
                 case "ENABLE 0 s":
-                    comboBox3.SelectedIndex = 1;
+                    comboBox3.SelectedIndex = MAT_0_S;
                     break;
                 case "ENABLE 0 sa":
-                    comboBox3.SelectedIndex = 2;
+                    comboBox3.SelectedIndex = MAT_0_SA;
                     break;
                 case "ENABLE 0 1-s":
-                    comboBox3.SelectedIndex = 3;
+                    comboBox3.SelectedIndex = MAT_0_1_S;
                     break;
                 case "ENABLE 0 1-sa":
-                    comboBox3.SelectedIndex = 4;
+                    comboBox3.SelectedIndex = MAT_0_1_SA;
                     break;
                 case "ENABLE sa sa":
-                    comboBox3.SelectedIndex = 5;
+                    comboBox3.SelectedIndex = MAT_SA_SA;
                     break;
                 case "ENABLE s 1":
-                    comboBox3.SelectedIndex = 6;
+                    comboBox3.SelectedIndex = MAT_S_1;
                     break;
                 case "ENABLE s 1-s":
-                    comboBox3.SelectedIndex = 7;
+                    comboBox3.SelectedIndex = MAT_S_1_S;
                     break;
                 case "ENABLE sa 1":
-                    comboBox3.SelectedIndex = 8;
+                    comboBox3.SelectedIndex = MAT_SA_1;
                     break;
                 case "ENABLE sa 1-sa":
-                    comboBox3.SelectedIndex = 9;
+                    comboBox3.SelectedIndex = MAT_SA_1_SA;
                     break;
                 case "ENABLE 1 s":
-                    comboBox3.SelectedIndex = 10;
+                    comboBox3.SelectedIndex = MAT_1_S;
                     break;
                 case "ENABLE 1 sa":
-                    comboBox3.SelectedIndex = 11;
+                    comboBox3.SelectedIndex = MAT_1_SA;
                     break;
                 case "ENABLE sa 0":
-                    comboBox3.SelectedIndex = 12;
+                    comboBox3.SelectedIndex = MAT_SA_0;
                     break;
                 case "ENABLE 0 d":
-                    comboBox3.SelectedIndex = 13;
+                    comboBox3.SelectedIndex = MAT_0_D;
                     break;
                 case "ENABLE 0 1-d":
-                    comboBox3.SelectedIndex = 14;
+                    comboBox3.SelectedIndex = MAT_0_1_D;
                     break;
             }
             textBoxOpaque.Text = ShadersArr[SetNumber].OpaqueArg0.ToString("F3");//显示不透明度
