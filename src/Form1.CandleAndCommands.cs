@@ -275,7 +275,7 @@ namespace GMB编辑工具
 		
 		void Btn_Money_Click(object sender, System.EventArgs e)
 		{
-			Poor();
+			ShowDonation();
 		}
 		
 		private void Form1_DragDrop(object sender, DragEventArgs e)
@@ -337,7 +337,7 @@ namespace GMB编辑工具
 		/// The donation window opens 100 pixels right of and 200 pixels above the cursor,
 		/// non-modal.
 		/// </summary>
-		public bool Poor()
+		public bool ShowDonation()
 		{
 			//声明对象
 			Donation frmDonation=new Donation();
