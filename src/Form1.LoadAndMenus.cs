@@ -1222,7 +1222,7 @@ namespace GMB编辑工具
 		{
 			string[] solid = new string[] { "real", "ens", "solid", "candlemine", "umenon", "esse", "entity", "cob_","hyaline", "glass", "wallair", "mar" };
 
-			string str1;
+			string prefix;
 			int len;
 			// This reset clears the running count that AutoSetRealMod adds to; AutoSetRealMod
 			// itself never resets it.
@@ -1233,12 +1233,12 @@ namespace GMB编辑工具
 			{
 				for (int j = 0; j < solid.Length; j++)
 				{
-					str1 = solid[j].Trim().ToUpper();
-					len = str1.Length;
+					prefix = solid[j].Trim().ToUpper();
+					len = prefix.Length;
 					// This is a case-insensitive prefix match. The first matching prefix wins, so
 					// each model is listed at most once. "ens" also matches names such as
 					// "enscr...".
-					if (SceneObjectsArr[i].name.Trim().Length >= len && string.Compare(SceneObjectsArr[i].name.Trim().Substring(0, len).ToUpper(), str1) == 0)
+					if (SceneObjectsArr[i].name.Trim().Length >= len && string.Compare(SceneObjectsArr[i].name.Trim().Substring(0, len).ToUpper(), prefix) == 0)
 					{
 						SolidModList.Add(i);
 						break;
@@ -1262,7 +1262,7 @@ namespace GMB编辑工具
 		{
 			string[] animat = new string[] { "animat", "cartoon", "rgbk_", "wriggle", "squirm", "writhe", "carcolor" };
 
-			string str1;
+			string prefix;
 			int len;
 
 			AnimatModList.Clear();
@@ -1270,9 +1270,9 @@ namespace GMB编辑工具
 			{
 				for (int j = 0; j < animat.Length; j++)
 				{
-					str1 = animat[j].Trim().ToUpper();
-					len = str1.Length;
-					if (SceneObjectsArr[i].name.Trim().Length >= len && string.Compare(SceneObjectsArr[i].name.Trim().Substring(0, len).ToUpper(), str1) == 0)
+					prefix = animat[j].Trim().ToUpper();
+					len = prefix.Length;
+					if (SceneObjectsArr[i].name.Trim().Length >= len && string.Compare(SceneObjectsArr[i].name.Trim().Substring(0, len).ToUpper(), prefix) == 0)
 					{
 						AnimatModList.Add(i);
 						break;
