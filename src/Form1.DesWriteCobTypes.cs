@@ -67,13 +67,7 @@ namespace GMB编辑工具
 					// F3 writes three decimals in the current culture, so the decimal separator
 					// follows the machine's regional settings.
 					textWriter.WriteLine("\tPosition: " + string.Format("{0:F3} {1:F3} {2:F3}", Form1.DesSceneObjectsArr[i].PosX, Form1.DesSceneObjectsArr[i].PosY, Form1.DesSceneObjectsArr[i].PosZ));
-					textWriter.WriteLine("\tQuaternion: " + string.Format("{0:F3} {1:F3} {2:F3} {3:F3}", new object[]
-					{
-						Form1.DesSceneObjectsArr[i].QuaX,
-						Form1.DesSceneObjectsArr[i].QuaY,
-						Form1.DesSceneObjectsArr[i].QuaZ,
-						Form1.DesSceneObjectsArr[i].QuaBase
-					}));
+					textWriter.WriteLine("\tQuaternion: " + string.Format("{0:F3} {1:F3} {2:F3} {3:F3}", Form1.DesSceneObjectsArr[i].QuaX, Form1.DesSceneObjectsArr[i].QuaY, Form1.DesSceneObjectsArr[i].QuaZ, Form1.DesSceneObjectsArr[i].QuaBase));
 					textWriter.WriteLine("\tTextureAnimation: " + string.Format("{0:F3} {1:F3} {2:F3}", Form1.DesSceneObjectsArr[i].TexSwitch, Form1.DesSceneObjectsArr[i].TexX, Form1.DesSceneObjectsArr[i].TexY));
 					textWriter.WriteLine("\tCustom:");
 					textWriter.WriteLine("\t{");
@@ -136,13 +130,7 @@ namespace GMB编辑工具
 						textWriter.WriteLine("Object " + Form1.DesDummeyObjectsArr[j].modname);
 						textWriter.WriteLine("{");
 						textWriter.WriteLine("\tPosition: " + string.Format("{0:F3} {1:F3} {2:F3}", Form1.DesDummeyObjectsArr[j].PosX, Form1.DesDummeyObjectsArr[j].PosY, Form1.DesDummeyObjectsArr[j].PosZ));
-						textWriter.WriteLine("\tQuaternion: " + string.Format("{0:F3} {1:F3} {2:F3} {3:F3}", new object[]
-						{
-							Form1.DesDummeyObjectsArr[j].QuaX,
-							Form1.DesDummeyObjectsArr[j].QuaY,
-							Form1.DesDummeyObjectsArr[j].QuaZ,
-							Form1.DesDummeyObjectsArr[j].QuaBase
-						}));
+						textWriter.WriteLine("\tQuaternion: " + string.Format("{0:F3} {1:F3} {2:F3} {3:F3}", Form1.DesDummeyObjectsArr[j].QuaX, Form1.DesDummeyObjectsArr[j].QuaY, Form1.DesDummeyObjectsArr[j].QuaZ, Form1.DesDummeyObjectsArr[j].QuaBase));
 						textWriter.WriteLine("\tTextureAnimation: " + string.Format("{0:F3} {1:F3} {2:F3}", Form1.DesDummeyObjectsArr[j].TexSwitch, Form1.DesDummeyObjectsArr[j].TexX, Form1.DesDummeyObjectsArr[j].TexY));
 						textWriter.WriteLine("\tCustom:");
 						textWriter.WriteLine("\t{");

@@ -214,15 +214,7 @@ namespace GMB编辑工具
 				}
 				int TexNum = Form1.ShadersArr[ShaderNum].TextureArg0;
 				string TexChannel = Form1.ShadersArr[ShaderNum].TextureArg1;
-				string ShaderArgs = string.Concat(new string[]
-				{
-					"→",
-					Form1.ShadersArr[ShaderNum].BlendArg0,
-					" ",
-					Form1.ShadersArr[ShaderNum].BlendArg1,
-					" ",
-					Form1.ShadersArr[ShaderNum].BlendArg2
-				});
+				string ShaderArgs = "→" + Form1.ShadersArr[ShaderNum].BlendArg0 + " " + Form1.ShadersArr[ShaderNum].BlendArg1 + " " + Form1.ShadersArr[ShaderNum].BlendArg2;
 				// TwoSideArg0 equal to 1 means two-sided. Any other value is shown as one-sided.
 				string TwoSide = (Form1.ShadersArr[ShaderNum].TwoSideArg0 == 1) ? "双面" : "单面";
 				this.TextBoxRead3.Text = this.TextBoxRead3.Text + "材质索引:" + ShaderNum.ToString() + " 贴图名 →" + Form1.TexturesNames[TexNum] + "\r\n";
@@ -264,15 +256,7 @@ namespace GMB编辑工具
 					if (TexNum >= 0)
 					{
 						string TexChannel = Form1.ShadersArr[ShaderNum].TextureArg1;
-						string ShaderArgs = string.Concat(new string[]
-						{
-							"→",
-							Form1.ShadersArr[ShaderNum].BlendArg0,
-							" ",
-							Form1.ShadersArr[ShaderNum].BlendArg1,
-							" ",
-							Form1.ShadersArr[ShaderNum].BlendArg2
-						});
+						string ShaderArgs = "→" + Form1.ShadersArr[ShaderNum].BlendArg0 + " " + Form1.ShadersArr[ShaderNum].BlendArg1 + " " + Form1.ShadersArr[ShaderNum].BlendArg2;
 						string TwoSide = (Form1.ShadersArr[ShaderNum].TwoSideArg0 == 1) ? "双面" : "单面";
 						this.TextBoxRead3.Text = this.TextBoxRead3.Text + "材质索引:" + ShaderNum.ToString() + " 贴图名 →" + Form1.TexturesNames[TexNum] + "\r\n";
 						this.TextBoxRead3.Text = this.TextBoxRead3.Text + "通道: " + TexChannel + "\r\n";
@@ -435,45 +419,14 @@ namespace GMB编辑工具
 			TW.WriteLine();
 			TW.WriteLine("COB详细信息");
 			TW.WriteLine("1.COB文件头<byte*10>: \"COL V1.0\" + \"□□\"");
-			TW.Write(string.Concat(new string[]
-			{
-				"2.包围盒XYZ分割数目和乘积<int*4>:",
-				Form1.Bounds.xnum.ToString("X"),
-				" ",
-				Form1.Bounds.ynum.ToString("X"),
-				" ",
-				Form1.Bounds.znum.ToString("X"),
-				" ",
-				(Form1.Bounds.xnum * Form1.Bounds.ynum * Form1.Bounds.znum).ToString("X")
-			}));
+			TW.Write("2.包围盒XYZ分割数目和乘积<int*4>:" + Form1.Bounds.xnum.ToString("X") + " " + Form1.Bounds.ynum.ToString("X") + " " + Form1.Bounds.znum.ToString("X") + " " + (Form1.Bounds.xnum * Form1.Bounds.ynum * Form1.Bounds.znum).ToString("X"));
 			TW.WriteLine();
 			TW.Write("3.切割包围盒步距 " + Form1.CutSize.ToString() + " <float*3>: ");
-			TW.WriteLine(string.Concat(new string[]
-			{
-				Form1.CutSize.ToString(),
-				" ",
-				Form1.CutSize.ToString(),
-				" ",
-				Form1.CutSize.ToString()
-			}));
+			TW.WriteLine(Form1.CutSize.ToString() + " " + Form1.CutSize.ToString() + " " + Form1.CutSize.ToString());
 			TW.Write("4.包围盒起点Min坐标<float*3>: ");
-			TW.WriteLine(string.Concat(new string[]
-			{
-				Form1.Bounds.beginx.ToString(),
-				" ",
-				Form1.Bounds.beginy.ToString(),
-				" ",
-				Form1.Bounds.beginz.ToString()
-			}));
+			TW.WriteLine(Form1.Bounds.beginx.ToString() + " " + Form1.Bounds.beginy.ToString() + " " + Form1.Bounds.beginz.ToString());
 			TW.Write("5.包围盒终点Max坐标<float*3>: ");
-			TW.WriteLine(string.Concat(new string[]
-			{
-				Form1.Bounds.endx.ToString(),
-				" ",
-				Form1.Bounds.endy.ToString(),
-				" ",
-				Form1.Bounds.endz.ToString()
-			}));
+			TW.WriteLine(Form1.Bounds.endx.ToString() + " " + Form1.Bounds.endy.ToString() + " " + Form1.Bounds.endz.ToString());
 			TW.WriteLine("6.主体列表(Hex):〖总面数〗 (实体编号......):");
 			// Outer-to-inner order z, y, x matches writeCOBByte. Each line is labelled z.y.x with
 			// decimal indices, while counts and face indices are hex.
@@ -484,17 +437,7 @@ namespace GMB编辑工具
 					int k = 0;
 					while (k < Form1.Bounds.xnum)
 					{
-						TW.Write(string.Concat(new string[]
-						{
-							i.ToString(),
-							".",
-							j.ToString(),
-							".",
-							k.ToString(),
-							"->〖",
-							Form1.boxcob[i, j, k].NumberArr.Count.ToString("X"),
-							"〗"
-						}));
+						TW.Write(i.ToString() + "." + j.ToString() + "." + k.ToString() + "->〖" + Form1.boxcob[i, j, k].NumberArr.Count.ToString("X") + "〗");
 						// Empty cubes end right after the count. Others list their face indices
 						// inside 〔 〕 on the same line.
 						if (Form1.boxcob[i, j, k].NumberArr.Count == 0)
