@@ -13,8 +13,8 @@ namespace GMB编辑工具
         [STAThread]
         static void Main()
         {
-            System.Diagnostics.Process[] myProcesses = System.Diagnostics.Process.GetProcesses();
             System.Diagnostics.Process currentProcess = System.Diagnostics.Process.GetCurrentProcess();
+            System.Diagnostics.Process[] myProcesses = System.Diagnostics.Process.GetProcessesByName(currentProcess.ProcessName);
 
             bool running = false;
             // Matched by name alone, so any other process with the same executable name also
