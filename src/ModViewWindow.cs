@@ -129,9 +129,7 @@ namespace GMB编辑工具
             Bitmap bmp = new Bitmap(pictureBox1.Width, pictureBox1.Height);
             Pen p = new Pen(Color.Red);
             SolidBrush mySliBrush = new SolidBrush(System.Drawing.Color.LightSteelBlue);
-            Graphics img1 = this.CreateGraphics();
-            img1.Dispose();
-            img1 = Graphics.FromImage(bmp);
+            Graphics img1 = Graphics.FromImage(bmp);
             Graphics img2 = Graphics.FromImage(bmp);
             Graphics img3 = Graphics.FromImage(bmp);
             Rectangle rect = new Rectangle();
